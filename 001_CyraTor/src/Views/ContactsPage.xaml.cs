@@ -1,0 +1,28 @@
+using System.Windows.Controls;
+using System.Windows.Interactivity;
+using CyraTor.Infrastructure.Services;
+using CyraTor.Infrastructure.Wpf;
+using IoC = Microsoft.Practices.ServiceLocation.ServiceLocator;
+using CyraTor.PresentationModel;
+using System.Windows;
+
+namespace CyraTor.Views
+{
+    public partial class ContactsPage : UserControl
+    {
+        public ContactsPage()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Clearing the selection on every change means the suggestion list never keeps a selected
+        /// item. UnselectAll raises this event again, with nothing left to clear.
+        /// </summary>
+        private void PotentialContactsItemsControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            var listBox = sender as ListBox;
+            listBox.UnselectAll();
+        }   
+    }
+}

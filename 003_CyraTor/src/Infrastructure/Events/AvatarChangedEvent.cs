@@ -1,0 +1,11 @@
+using Prism.Events;
+
+namespace CyraTor.Infrastructure.Events
+{
+    /// <summary>
+    /// The payload is the id whose avatar changed.
+    /// </summary>
+    public class AvatarChangedEvent : PubSubEvent<ulong>
+    {
+    }
+}

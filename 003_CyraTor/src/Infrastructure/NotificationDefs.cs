@@ -1,0 +1,69 @@
+namespace CyraTor.Infrastructure
+{
+    /// <summary>
+    /// Default for ShowNotification is OK.
+    /// </summary>
+    public enum NotificationButtons
+    {
+        None,
+        OK,
+        OKCancel,
+        YesNo,
+        YesNoCancel,
+    }
+
+    /// <summary>
+    /// The result has three members: None, Yes and No.
+    /// </summary>
+    public enum NotificationResult
+    {
+        None,
+        Yes,
+        No,
+    }
+
+    /// <summary>
+    /// Explicit values 0 to 3.
+    /// </summary>
+    public enum NotificationSubType
+    {
+        Information = 0,
+        Success = 1,
+        Warning = 2,
+        Error = 3,
+    }
+
+    /// <summary>
+    /// Implicit values start at 0; adding members anywhere but the end renumbers those that follow.
+    /// </summary>
+    public enum NotificationTypes
+    {
+        NotImplemented,
+        ConfirmLogoutAction,
+        ConfirmContactDeleteAction,
+        ConfirmDeviceDeleteAction,
+        PhoneNumberIsNotValid,
+        MaxConfirmedContactsOfUser,
+        ConfirmEncryptionTurnOffAction,
+        EncryptionAddKeyAction,
+        ConfirmReconnectAction,
+        ConfirmPerformUpdateAction,
+        ExternalContactInvalid,
+        ExternalContactExist,
+        DeviceAuthorized,
+        ConfirmResetNotificationSettingsAction,
+        BadServerConnection,
+        BadServerConnectionDetails,
+        MigrationFailedAction,
+        ConfirmUserContactBlockAction,
+        ConfirmUserContactDeleteAction,
+        ConfirmDialogLeaveAction,
+        ConfirmDialogClearAction,
+        ConfirmDialogClearForeverAction,
+        ConfirmDialogDeleteAction,
+        ConfirmDialogDeleteForeverAction,
+        InviteSendSuccess,
+        InviteSendFailed,
+        ConfirmAccountDeleteAction,
+    }
+}

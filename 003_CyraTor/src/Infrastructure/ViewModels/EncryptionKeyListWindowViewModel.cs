@@ -1,0 +1,19 @@
+namespace CyraTor.Infrastructure.ViewModels
+{
+    using CyraTor.Extensions;
+    using CyraTor.Infrastructure.Services;
+    using CyraTor.Protocol.Application;
+    using CyraTor.Security;
+
+    using Prism.Commands;
+    using Prism.Regions;
+
+    using ServiceLocation;
+
+    /// <summary>
+    /// The encryption key list window view model.
+    /// </summary>
+    public class EncryptionKeyListWindowViewModel : EncryptionKeyListPageViewModel
+    {
+    }
+}

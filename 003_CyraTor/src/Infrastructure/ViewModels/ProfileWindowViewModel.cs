@@ -1,0 +1,23 @@
+namespace CyraTor.Infrastructure.ViewModels
+{
+    using CyraTor.Commands;
+    using CyraTor.Data.Providers;
+    using CyraTor.Extensions;
+    using CyraTor.Infrastructure.Events;
+    using CyraTor.Infrastructure.Services;
+    using CyraTor.Protocol.Application;
+
+    using Microsoft.Practices.ServiceLocation;
+
+    using Prism.Commands;
+    using Prism.Regions;
+
+    using KeyValue = System.Collections.Generic.KeyValuePair<ulong, string>;
+
+    /// <summary>
+    /// The profile page view model.
+    /// </summary>
+    public class ProfileWindowViewModel : ProfilePageViewModel
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Repository
+{
+    /// <summary>
+    /// Represents the write operation that can be done later
+    /// </summary>
+    public interface IOperation
+    {
+        void Apply();
+    }
+}
