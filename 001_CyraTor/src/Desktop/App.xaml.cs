@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Threading;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Shell;
 
 using Prism.Events;

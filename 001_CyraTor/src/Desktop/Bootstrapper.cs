@@ -15,7 +15,7 @@ using CyraTor.Repository.FileSystem;
 using CyraTor.Licenses;
 
 using Prism.Unity;
-using Microsoft.Practices.Unity;
+using Unity;
 using CyraTor.Desktop.Providers;
 using CyraTor.Protocol;
 

@@ -1,7 +1,7 @@
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Views.Controls;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 using System.ComponentModel;
 

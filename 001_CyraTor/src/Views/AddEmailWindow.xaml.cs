@@ -2,7 +2,7 @@ using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.ViewModels;
 using CyraTor.Views.Controls;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 using System.ComponentModel;
 using Xceed.Wpf.Toolkit;

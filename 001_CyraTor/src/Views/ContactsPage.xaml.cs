@@ -2,7 +2,7 @@ using System.Windows.Controls;
 using System.Windows.Interactivity;
 using CyraTor.Infrastructure.Services;
 using CyraTor.Infrastructure.Wpf;
-using IoC = Microsoft.Practices.ServiceLocation.ServiceLocator;
+using IoC = CommonServiceLocator.ServiceLocator;
 using CyraTor.PresentationModel;
 using System.Windows;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Controls;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.Models;

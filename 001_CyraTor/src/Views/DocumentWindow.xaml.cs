@@ -2,7 +2,7 @@ using CyraTor.Desktop.Properties;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.Resources;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 using System;
 using System.Windows;

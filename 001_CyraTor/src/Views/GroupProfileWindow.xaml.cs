@@ -1,7 +1,7 @@
 using CyraTor.Infrastructure.Events;
 using System.ComponentModel;
 using System.Windows.Controls;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 
 namespace CyraTor.Views

@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using CyraTor.Desktop.Properties;
 using Prism.Unity;
 
@@ -24,7 +24,7 @@ namespace CyraTor.Views
 
             // The child views are registered for navigation here, so this page must be created
             // before anything navigates to them.
-            var container = ServiceLocator.Current.GetInstance<Microsoft.Practices.Unity.IUnityContainer>();
+            var container = ServiceLocator.Current.GetInstance<Unity.IUnityContainer>();
             container.RegisterTypeForNavigation<NavigationPage>();
             container.RegisterTypeForNavigation<DialogHeaderPage>();
             container.RegisterTypeForNavigation<DialogPage>();

@@ -4,7 +4,7 @@ using System.Windows.Threading;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.DataModel;
 using CyraTor.Views;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace CyraTor.Views
 {

@@ -6,7 +6,7 @@ using System.Windows.Threading;
 using CyraTor.Desktop.Auxiliary;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Views.Controls;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 
 namespace CyraTor.Views

@@ -13,7 +13,7 @@ using CyraTor.Infrastructure.Services;
 using CyraTor.Protocol.Application;
 using CyraTor.Protocol.Security;
 using Google.ProtocolBuffers;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Org.BouncyCastle.Utilities;
 using Prism.Events;
 using Prism.Logging;
@@ -230,7 +230,7 @@ namespace CyraTor.Infrastructure
             // The client reconnects so the Registration view has a live connection. Navigation has
             // to run on the UI thread.
             var result = await Client.ConnectAsync();
-            await TaskExtTemp.RunOnUIAsync(() =>
+            await TaskExt.RunOnUIAsync(() =>
             {
                 var regionManager = ServiceLocator.Current.GetInstance<IRegionManager>();
                 regionManager.RequestNavigateEx("MainRegion", "Registration");

@@ -11,7 +11,7 @@ namespace CyraTor.Infrastructure
     using System.Globalization;
     using Prism.Logging;
     using CyraTor.Extensions;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using CyraTor.Infrastructure.Services;
     using System.Reflection;
     using System.Runtime.CompilerServices;

@@ -9,7 +9,7 @@ using CyraTor.Infrastructure.Services;
 using CyraTor.Protocol.Application;
 using CyraTor.Protocol.Security;
 using Google.ProtocolBuffers;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 using Prism.Logging;
 using System;
@@ -461,7 +461,7 @@ namespace CyraTor.Infrastructure
 
                 // The dialog must be shown on the UI thread. The await holds up the processing of
                 // further notifications until the call started on the UI thread has finished.
-                await TaskExtTemp.RunOnUIAsync(() =>
+                await TaskExt.RunOnUIAsync(() =>
                 {
                     NotificationCenter.Notify(NotificationTypes.DeviceAuthorized, message.Device.Name);
                 });

@@ -5,7 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using Google.ProtocolBuffers;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Logging;
 
 using CyraTor.Extensions;

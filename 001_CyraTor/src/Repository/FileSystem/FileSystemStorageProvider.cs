@@ -1,6 +1,6 @@
 using CyraTor.Data.Providers;
 using CyraTor.Data.Repositories;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Repository.FileSystem;
 
 namespace CyraTor.Repository.FileSystem

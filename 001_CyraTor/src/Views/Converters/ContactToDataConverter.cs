@@ -6,7 +6,7 @@ using CyraTor.Extensions;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Extensions;
 using CyraTor.Infrastructure.Models;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Logging;
 
 namespace CyraTor.Views.Converters

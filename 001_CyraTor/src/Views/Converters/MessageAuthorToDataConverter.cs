@@ -6,7 +6,7 @@ using System.Windows.Media.Imaging;
 using CyraTor.Data.Providers;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Models;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace CyraTor.Views.Converters
 {

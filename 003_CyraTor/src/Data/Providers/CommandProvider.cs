@@ -3,7 +3,7 @@ using System.Windows.Input;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;

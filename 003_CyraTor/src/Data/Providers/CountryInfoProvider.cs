@@ -3,7 +3,7 @@ using System.Linq;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Models;
 using CyraTor.Infrastructure.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using PhoneNumbers;
 
 namespace CyraTor.Data.Providers

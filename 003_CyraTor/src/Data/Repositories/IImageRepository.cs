@@ -8,7 +8,7 @@ namespace CyraTor.Data.Repositories
 {
     using CyraTor.Infrastructure;
     using CyraTor.Protocol.Transport;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     /// <summary>
     /// Keyed by string id, unlike IMessageStorage, which is keyed by numeric dialog and message

@@ -9,7 +9,7 @@ namespace CyraTor.Data.Repositories
 {
     using CyraTor.Infrastructure;
     using CyraTor.Protocol.Transport;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     /// <summary>
     /// String-keyed counterpart of IMessageStorage that is not scoped by dialog.

@@ -2,7 +2,7 @@ namespace CyraTor.Infrastructure.Extensions
 {
     using CyraTor.Infrastructure.Models;
     using CyraTor.Protocol.Application;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     /// <summary>
     /// Provides UI dependent properties for the message

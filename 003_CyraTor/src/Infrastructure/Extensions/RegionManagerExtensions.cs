@@ -9,7 +9,7 @@ namespace CyraTor.Infrastructure.Extensions
     using CyraTor.Infrastructure.Events;
     using CyraTor.Infrastructure.Resources;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using Newtonsoft.Json;
 

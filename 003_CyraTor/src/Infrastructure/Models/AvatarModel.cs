@@ -1,5 +1,5 @@
 using CyraTor.Data.Providers;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Mvvm;
 using System.Threading.Tasks;
 

@@ -1,7 +1,7 @@
 using CyraTor.Infrastructure.Extensions;
 using CyraTor.Protocol.Application;
 using CyraTor.Protocol.Security;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Mvvm;
 using System;
 using System.Threading.Tasks;

@@ -8,7 +8,7 @@ using Prism.Mvvm;
 using System;
 using System.Globalization;
 using System.Reflection;
-using Microsoft.Practices.Unity;
+using Unity;
 using CyraTor.Data.Mapping.Resolvers;
 using AutoMapper;
 

@@ -1,6 +1,6 @@
 using CyraTor.Extensions;
 using CyraTor.Infrastructure.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 using Prism.Logging;
 using System;

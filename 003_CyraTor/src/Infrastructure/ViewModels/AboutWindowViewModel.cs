@@ -9,7 +9,7 @@ namespace CyraTor.Infrastructure.ViewModels
     using CyraTor.Infrastructure.Resources;
     using CyraTor.Infrastructure.Services;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using Prism.Commands;
 

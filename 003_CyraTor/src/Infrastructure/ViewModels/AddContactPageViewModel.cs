@@ -4,7 +4,7 @@ using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.Extensions;
 using CyraTor.Infrastructure.Services;
 using CyraTor.Protocol.Application;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Commands;
 using Prism.Regions;
 using System;

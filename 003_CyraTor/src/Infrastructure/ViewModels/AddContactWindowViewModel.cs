@@ -10,7 +10,6 @@ namespace CyraTor.Infrastructure.ViewModels
     using Prism.Events;
     using Prism.Regions;
 
-    using ServiceLocation;
 
     /// <summary>
     /// The add contact view model.

@@ -7,7 +7,7 @@ using CyraTor.Infrastructure.Models;
 using CyraTor.Infrastructure.Resources;
 using CyraTor.Infrastructure.Services;
 using CyraTor.Protocol.Application;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 using Prism.Regions;
 

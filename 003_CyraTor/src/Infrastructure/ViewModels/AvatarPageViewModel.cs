@@ -8,7 +8,7 @@ namespace CyraTor.Infrastructure.ViewModels
     using CyraTor.Infrastructure.Resources;
     using CyraTor.Protocol.Application;
     using CyraTor.Protocol.Model;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Prism.Commands;
     using System.Windows.Input;
 

@@ -11,7 +11,7 @@ using CyraTor.Infrastructure.Extensions;
 using CyraTor.Infrastructure.Models;
 using CyraTor.Infrastructure.Resources;
 using CyraTor.Protocol.Application;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 
 #endregion

@@ -16,7 +16,7 @@ using MyToolkit.Collections;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace CyraTor.Infrastructure.ViewModels
 {

@@ -10,7 +10,7 @@ using CyraTor.Protocol.Application;
 using CyraTor.Protocol.Security;
 using AutoMapper;
 using Google.ProtocolBuffers;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using MyToolkit.Collections;
 using Prism.Commands;
 using Prism.Events;

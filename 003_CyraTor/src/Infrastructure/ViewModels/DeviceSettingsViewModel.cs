@@ -2,7 +2,7 @@ namespace CyraTor.Infrastructure.ViewModels
 {
     using CyraTor.Data.Providers;
     using CyraTor.Infrastructure.Services;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Prism.Events;
     using Prism.Logging;
     using CyraTor.Protocol.Application;

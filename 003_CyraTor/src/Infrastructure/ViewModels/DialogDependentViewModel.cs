@@ -1,7 +1,7 @@
 using CyraTor.Data.Entities;
 using CyraTor.Extensions;
 using CyraTor.Infrastructure.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Mvvm;
 using Prism.Regions;
 

@@ -8,7 +8,7 @@ using CyraTor.Infrastructure.Services;
 using CyraTor.Protocol.Application;
 using CyraTor.Protocol.Security;
 using AutoMapper;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using MyToolkit.Collections;
 using Prism.Commands;
 using Prism.Events;

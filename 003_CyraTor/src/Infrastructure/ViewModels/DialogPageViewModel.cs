@@ -5,7 +5,7 @@ using CyraTor.Infrastructure.Extensions;
 using CyraTor.Infrastructure.Models;
 using CyraTor.Protocol.Application;
 using AutoMapper;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Org.BouncyCastle.Utilities;
 using Prism.Commands;
 using Prism.Events;

@@ -20,7 +20,7 @@ using CyraTor.Protocol.Security;
 
 using AutoMapper;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using MyToolkit.Collections;
 

@@ -7,7 +7,6 @@ namespace CyraTor.Infrastructure.ViewModels
     using Prism.Commands;
     using Prism.Regions;
 
-    using ServiceLocation;
 
     /// <summary>
     /// The document view model.

@@ -9,7 +9,7 @@ using CyraTor.Infrastructure.Events;
 using Newtonsoft.Json;
 using Prism.Commands;
 using System.Windows.Input;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace CyraTor.Infrastructure.ViewModels {
     /// <summary>

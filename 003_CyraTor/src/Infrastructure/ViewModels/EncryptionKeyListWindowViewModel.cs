@@ -8,7 +8,6 @@ namespace CyraTor.Infrastructure.ViewModels
     using Prism.Commands;
     using Prism.Regions;
 
-    using ServiceLocation;
 
     /// <summary>
     /// The encryption key list window view model.

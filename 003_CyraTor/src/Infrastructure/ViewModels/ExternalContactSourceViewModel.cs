@@ -2,7 +2,7 @@ using CyraTor.Data.Providers;
 using CyraTor.Data.Providers.Social;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Protocol.Application;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;

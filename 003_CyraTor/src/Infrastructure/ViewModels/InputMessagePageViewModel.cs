@@ -10,7 +10,7 @@ namespace CyraTor.Infrastructure.ViewModels
     using CyraTor.Protocol.Security;
     using AutoMapper;
     using NAudio.Wave;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using System;
     using System.Collections.Generic;
     using System.IO;

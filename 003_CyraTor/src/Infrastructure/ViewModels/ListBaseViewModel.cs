@@ -9,7 +9,7 @@ namespace CyraTor.Infrastructure.ViewModels {
     using Events;
     using Extensions;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using Models;
 

@@ -2,7 +2,7 @@ using CyraTor.Extensions;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.Models;
 using CyraTor.Infrastructure.ViewModels.Common;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Win32;
 using Prism.Logging;
 using Prism.Regions;

@@ -13,7 +13,7 @@ namespace CyraTor.Infrastructure.ViewModels
 
     using DataModels;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using Prism.Commands;
     using Prism.Events;

@@ -1,7 +1,7 @@
 using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.Models;
 using CyraTor.Infrastructure.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Mvvm;

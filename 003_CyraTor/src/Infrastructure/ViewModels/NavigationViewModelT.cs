@@ -1,6 +1,6 @@
 namespace CyraTor.Infrastructure.ViewModels
 {
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Prism.Regions;
 
     /// <summary>

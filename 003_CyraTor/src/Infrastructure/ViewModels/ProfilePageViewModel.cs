@@ -22,7 +22,7 @@ namespace CyraTor.Infrastructure.ViewModels {
     using System.Runtime.CompilerServices;
     using System.Windows;
     using System.Windows.Input;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using global::CyraTor.Data.Providers.Social;
     using global::CyraTor.Data.Enumerations;
     using Protocol.Application;

@@ -7,7 +7,7 @@ namespace CyraTor.Infrastructure.ViewModels
     using CyraTor.Infrastructure.Services;
     using CyraTor.Protocol.Application;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using Prism.Commands;
     using Prism.Regions;

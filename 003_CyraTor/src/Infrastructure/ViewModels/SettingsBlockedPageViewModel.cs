@@ -5,7 +5,7 @@ using CyraTor.Infrastructure.Models;
 using CyraTor.Infrastructure.Services;
 using CyraTor.Protocol.Application;
 using AutoMapper;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Commands;
 using Prism.Events;
 using Prism.Regions;

@@ -6,7 +6,7 @@ namespace CyraTor.Infrastructure.ViewModels
   using CyraTor.Infrastructure.Events;
   using CyraTor.Infrastructure.Models;
   using CyraTor.Protocol.Application;
-  using Microsoft.Practices.ServiceLocation;
+  using CommonServiceLocator;
   using Prism.Commands;
   using System;
   using System.Collections.Generic;

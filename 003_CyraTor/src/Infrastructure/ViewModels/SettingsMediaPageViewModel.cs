@@ -3,7 +3,7 @@ using CyraTor.Infrastructure.Models;
 using CyraTor.Infrastructure.Resources;
 using CyraTor.Infrastructure.Storage;
 using CyraTor.Protocol.Application;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

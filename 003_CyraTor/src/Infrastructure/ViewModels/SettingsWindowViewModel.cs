@@ -14,7 +14,7 @@ namespace CyraTor.Infrastructure.ViewModels
 
     using DataModels;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using NAudio.Wave;
 

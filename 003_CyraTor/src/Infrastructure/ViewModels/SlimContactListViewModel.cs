@@ -3,7 +3,7 @@ using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.Extensions;
 using CyraTor.Infrastructure.Models;
 using CyraTor.Protocol.Application;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Commands;
 using System;
 using Prism.Regions;

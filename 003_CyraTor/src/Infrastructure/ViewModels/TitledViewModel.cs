@@ -3,7 +3,7 @@ namespace CyraTor.Infrastructure.ViewModels
     using CyraTor.Data.Providers;
     using CyraTor.Infrastructure.Events;
     using CyraTor.Infrastructure.Resources;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Prism.Regions;
     using System.Windows;   
 

@@ -3,7 +3,7 @@ namespace CyraTor.Infrastructure.ViewModels
     using CyraTor.Data.Providers;
     using CyraTor.Infrastructure.Resources;
     using CyraTor.Infrastructure.Services;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Prism.Commands;
     using Prism.Events;
     using Prism.Logging;

@@ -37,7 +37,7 @@ namespace CyraTor.Protocol.Application {
       get { return this; }
     }
 
-    public static pb::MessageDescriptor Descriptor {
+    public static pb::Descriptors.MessageDescriptor Descriptor {
       get { return global::CyraTor.Protocol.Application.Commands.internal__static_PBSetGroupPropertyRequest__Descriptor; }
     }
 
@@ -219,7 +219,7 @@ namespace CyraTor.Protocol.Application {
         }
       }
 
-      public override pb::MessageDescriptor DescriptorForType {
+      public override pb::Descriptors.MessageDescriptor DescriptorForType {
         get { return global::CyraTor.Protocol.Application.PBSetGroupPropertyRequest.Descriptor; }
       }
 

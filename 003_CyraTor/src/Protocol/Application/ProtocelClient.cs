@@ -11,7 +11,7 @@ using System.Threading;
 using CyraTor.Data.Providers;
 using CyraTor.Infrastructure.Services;
 using CyraTor.Extensions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Google.ProtocolBuffers;
 using Org.BouncyCastle.Utilities;
 

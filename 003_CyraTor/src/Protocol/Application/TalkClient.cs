@@ -7,7 +7,7 @@ using CyraTor.Infrastructure.Services;
 using CyraTor.Protocol.Security;
 using CyraTor.Protocol.Transport;
 using Google.ProtocolBuffers;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 using System;
 using System.Collections.Concurrent;

@@ -10,7 +10,7 @@ namespace CyraTor.Protocol.Transport
     using CyraTor.Protocol.Application;
     using CyraTor.Protocol.Security;
     using Google.ProtocolBuffers;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     public class AtlsClient : ReliableNetworkClient
     {

@@ -1,7 +1,7 @@
 namespace CyraTor.Protocol.Transport
 {
     using CyraTor.Protocol.Application;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     /// <summary>
     /// Encode and Decode are inverse operations between raw bytes and SECEncryptedMessage.

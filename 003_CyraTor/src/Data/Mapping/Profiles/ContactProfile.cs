@@ -8,7 +8,7 @@ using CyraTor.Infrastructure.Models;
 using CyraTor.Infrastructure.Services;
 using CyraTor.Protocol.Application;
 using AutoMapper;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 
 

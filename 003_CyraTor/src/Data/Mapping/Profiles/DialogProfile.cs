@@ -5,7 +5,7 @@ using CyraTor.Infrastructure.Models;
 using CyraTor.Infrastructure.Resources;
 using CyraTor.Protocol.Application;
 using AutoMapper;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Linq;
 using System.Web;

@@ -4,7 +4,7 @@ using CyraTor.Infrastructure.Services;
 using CyraTor.Protocol.Application;
 using CyraTor.Protocol.Security;
 using AutoMapper;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace CyraTor.Data.Mapping.Profiles
 {

@@ -9,7 +9,7 @@ using CyraTor.Infrastructure.Extensions;
 using CyraTor.Infrastructure.Resources;
 using CyraTor.Protocol.Application;
 using AutoMapper;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using ATMessage = CyraTor.Protocol.Application.ATMessage;
 
 namespace CyraTor.Data.Mapping.Profiles

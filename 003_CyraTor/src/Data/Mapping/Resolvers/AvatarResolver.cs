@@ -5,7 +5,7 @@ using CyraTor.FrameworkBridge.Providers;
 using Splat;
 using CyraTor.Debug;
 using CyraTor.Extensions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using CyraTor.Data.Providers;
 using CyraTor.Infrastructure.Services;
 using CyraTor.Protocol.Security;

@@ -3,7 +3,7 @@ using CyraTor.Protocol.Application;
 using CyraTor.FrameworkBridge.Providers;
 using Splat;
 using CyraTor.Debug;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using CyraTor.Data.Providers;
 using CyraTor.Infrastructure.Services;
 using CyraTor.Protocol.Security;

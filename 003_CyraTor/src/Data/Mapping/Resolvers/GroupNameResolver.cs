@@ -15,7 +15,7 @@ using System.Windows;
 using System.Linq;
 using CyraTor.Debug;
 using Splat;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Text;
 
 namespace CyraTor.Data.Mapping.Resolvers

@@ -9,7 +9,7 @@ using CyraTor.Infrastructure.Services;
 using CyraTor.Protocol.Security;
 using Org.BouncyCastle.Utilities;
 using Splat;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace CyraTor.Data.Mapping.Resolvers
 {

@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Threading.Tasks;
 using CyraTor.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Web;
 using CyraTor.Data.Providers.Social.Interfaces;
 

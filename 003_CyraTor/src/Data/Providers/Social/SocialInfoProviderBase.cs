@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using CyraTor.Infrastructure;
 using Newtonsoft.Json;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Data.Entities;

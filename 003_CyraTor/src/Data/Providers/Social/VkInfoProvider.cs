@@ -8,7 +8,7 @@ using CyraTor.Data.Entities;
 using System.Windows;
 using Splat;
 using CyraTor.Debug;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using VkNet;
 using VkNet.Abstractions;

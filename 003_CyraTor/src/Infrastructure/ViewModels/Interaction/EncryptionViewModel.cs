@@ -1,7 +1,7 @@
 using CyraTor.Data.Providers;
 using CyraTor.Infrastructure.Services;
 using CyraTor.Protocol.Security;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Win32;
 using Prism.Commands;
 using Prism.Interactivity.InteractionRequest;

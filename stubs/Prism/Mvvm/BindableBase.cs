@@ -1,0 +1,36 @@
+// Stand-in for Prism 6 (Prism.Core): Prism.Mvvm.BindableBase.
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace Prism.Mvvm
+{
+    /// <summary>
+    /// Base for models and view models that notify bindings of property changes.
+    /// </summary>
+    public abstract class BindableBase : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Stores the value and raises PropertyChanged when it differs from the stored one;
+        /// returns whether it changed.
+        /// </summary>
+        protected virtual bool SetProperty<T>(ref T storage, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(storage, value))
+            {
+                return false;
+            }
+
+            storage = value;
+            OnPropertyChanged(propertyName);
+            return true;
+        }
+
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}
