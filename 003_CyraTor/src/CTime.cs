@@ -40,5 +40,18 @@ namespace CyraTor
         {
             return ToDateTime(ctime).ToShortTimeString();
         }
+
+        /// <summary>
+        /// The time for today's ctimes, the date for older ones, and nothing for 0.
+        /// </summary>
+        public static string ToSpecialString(this ulong ctime)
+        {
+            if (ctime == 0)
+            {
+                return string.Empty;
+            }
+            var time = ToDateTime(ctime);
+            return time.Date == DateTime.Today ? time.ToShortTimeString() : time.ToShortDateString();
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace System.Globalization
         /// <summary>
         /// Also sets the UI culture. Threads that already set their own culture are unaffected.
         /// </summary>
-        public static void SetDefaultCulture(CultureInfo culture)
+        public static void SetDefaultCulture(this CultureInfo culture)
         {
             CultureInfo.DefaultThreadCurrentCulture = culture;
             CultureInfo.DefaultThreadCurrentUICulture = culture;

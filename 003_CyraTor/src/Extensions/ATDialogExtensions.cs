@@ -7,6 +7,11 @@ namespace CyraTor.Extensions
     public static class ATDialogExtensions
     {
         /// <summary>
+        /// The draft dialog of a new group chat (902 is a broadcast, 903 an encrypted chat).
+        /// </summary>
+        public const ulong GroupDialog = 901;
+
+        /// <summary>
         /// A group dialog reads the group stamp, any other reads the profile stamp; an empty or
         /// zero stamp means not encrypted.
         /// </summary>

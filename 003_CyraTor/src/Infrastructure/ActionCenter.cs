@@ -861,7 +861,7 @@ namespace CyraTor.Infrastructure
             int i = 0;
             for (; i < contacts.Count; i++)
             {
-                if (addressBook.HashedContactCount < Protocol.Limits.MaxContactsPerAddressBook)
+                if (addressBook.HashedContactCount < Limits.MaxContactsPerAddressBook)
                 {
                     addressBook.AddHashedContact(ByteString.CopyFrom(Hasher.Sha1(contacts[i].GetBytes())));
                 }
@@ -869,7 +869,7 @@ namespace CyraTor.Infrastructure
                 {
                     // The +1 keeps the last book slot free for the open book that is added after
                     // the loop.
-                    if (addressBookRequest.AddressBookCount + 1 < Protocol.Limits.MaxAddressBooks)
+                    if (addressBookRequest.AddressBookCount + 1 < Limits.MaxAddressBooks)
                     {
                         addressBookRequest.AddAddressBook(addressBook.Build());
                         addressBook = new PBAddressBook.Builder();
@@ -880,7 +880,7 @@ namespace CyraTor.Infrastructure
                 }
             }
             // Skips adding an empty trailing book, which happens when contacts is empty.
-            if (addressBookRequest.AddressBookCount < Protocol.Limits.MaxAddressBooks
+            if (addressBookRequest.AddressBookCount < Limits.MaxAddressBooks
                 && addressBook.HashedContactCount > 0)
             {
                 addressBookRequest.AddAddressBook(addressBook.Build());
@@ -1763,7 +1763,7 @@ namespace CyraTor.Infrastructure
                     {
                         Dest = dialogId,
                         IsPrivate = isPrivate,
-                        ActivityType = PBChatActivityType.View,
+                        ActivityType = (int)PBChatActivityType.Typing,
                     }.Build()
             };
             var response = await Client.SendMessageAsync<PBUpdateChatActivityRequest, PBSuccessResponse, PBSuccessResponse.Builder>(request);

@@ -1,4 +1,3 @@
-using CyraTor.Data.Enumerations;
 using CyraTor.Data.Extensions;
 using CyraTor.Data.Providers;
 using CyraTor.Extensions;
@@ -66,9 +65,9 @@ namespace CyraTor.Infrastructure
                 case NotificationTypes.BadServerConnection:
                     // The type name is passed as args, and it is the only thing that tells these
                     // two cases apart, since both show the same text.
-                    return notificationService.ShowNotification("Не удается проверить удостоверение сервера", NotificationButtons.YesNoCancel, args: type.ToString());
+                    return notificationService.ShowNotification("Не удается проверить удостоверение сервера", NotificationButtons.YesNoCancel, style: type.ToString());
                 case NotificationTypes.BadServerConnectionDetails:
-                    return notificationService.ShowNotification("Не удается проверить удостоверение сервера", NotificationButtons.YesNoCancel, args: type.ToString());
+                    return notificationService.ShowNotification("Не удается проверить удостоверение сервера", NotificationButtons.YesNoCancel, style: type.ToString());
                 case NotificationTypes.MigrationFailedAction:
                     return notificationService.ShowNotification(AppResources.MigrationFailedMessage, NotificationButtons.YesNo);
                 case NotificationTypes.ConfirmUserContactBlockAction:
@@ -516,7 +515,7 @@ namespace CyraTor.Infrastructure
                 // the count the same deletes no authorization data.
                 if (profile.Contacts.ContactCount > message.User.Contacts.ContactCount)
                 {
-                    var contactTypesToCheck = new List<uint> { (uint)ContactTypes.Google, (uint)ContactTypes.Twitter, (uint)ContactTypes.Facebook, (uint)ContactTypes.VK };
+                    var contactTypesToCheck = new List<uint> { (uint)ContactTypes.Google, (uint)ContactTypes.Twitter, (uint)ContactTypes.Facebook, (uint)ContactTypes.Vk };
                     // Only the Google, Twitter, Facebook and VK contact types are checked. Other
                     // contact types that disappear leave no authorization data to delete.
                     var contacts = profile.Contacts.ContactList.Except(message.User.Contacts.ContactList).Where(c => contactTypesToCheck.Contains(c.Type)).ToList();

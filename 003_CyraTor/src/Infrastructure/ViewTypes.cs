@@ -8,5 +8,6 @@ namespace CyraTor.Infrastructure
         Contacts = 0,
         Dialogs = 1,
         CreateDialog = 2,
+        SelectedDialogView = CreateDialog,
     }
 }

@@ -9,7 +9,6 @@ using CyraTor.Data.Extensions;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure;
 using CyraTor.Protocol.Application;
-using CyraTor.Utils.Extensions;
 // ReSharper disable ForCanBeConvertedToForeach
 // ReSharper disable LoopCanBeConvertedToQuery
 

@@ -1,6 +1,5 @@
 using CyraTor.Data.Entities;
 using CyraTor.Data.Providers;
-using CyraTor.Data.Providers.Behaviors;
 using CyraTor.Data.Providers.Social;
 using CyraTor.Infrastructure.Models;
 using CyraTor.Infrastructure.ViewModels;

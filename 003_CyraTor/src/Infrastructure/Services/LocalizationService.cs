@@ -1,4 +1,3 @@
-using CyraTor.Bridge.Dependencies;
 using CyraTor.Infrastructure.Resources;
 using System;
 using System.ComponentModel;

@@ -1,6 +1,5 @@
 using CyraTor.Data.Providers;
 using CyraTor.Infrastructure.Extensions;
-using CyraTor.Infrastructure.Grids;
 using CyraTor.Infrastructure.Models;
 using CyraTor.Protocol.Application;
 using Prism.Commands;

@@ -1,13 +1,11 @@
 namespace CyraTor.Infrastructure.ViewModels
 {
-    using CyraTor.Core.Data;
     using CyraTor.Data.Entities;
     using CyraTor.Data.Extensions;
     using CyraTor.Data.Providers;
     using CyraTor.Infrastructure.Models;
     using CyraTor.Infrastructure.Resources;
     using CyraTor.Protocol.Application;
-    using CyraTor.Protocol.Model;
     using CommonServiceLocator;
     using Prism.Commands;
     using System.Windows.Input;

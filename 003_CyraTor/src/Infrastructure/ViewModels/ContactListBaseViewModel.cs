@@ -13,7 +13,6 @@ namespace CyraTor.Infrastructure.ViewModels {
 
     using Protocol.Application;
 
-    using Storage;
 	using System.Collections.Generic;
 	using System;
 
@@ -70,7 +69,7 @@ namespace CyraTor.Infrastructure.ViewModels {
                 IEnumerable<ulong> contactIds = args.List
                 .Where(id => !this.Contacts.Select(c => c.ContactId).Contains(id));
 
-                var newContacts = Mapper.Map<IEnumerable<PBProfile>, IEnumerable<UserProfileModel>>(DialogRepository.GetContactList().Where(c => contactIds.Contains(c.Uid)));
+                var newContacts = Mapper.Map<IEnumerable<PBProfile>, IEnumerable<UserProfileModel>>(Storage.DialogRepository.GetContactList().Where(c => contactIds.Contains(c.Uid)));
 
                 if (newContacts.Count() > 0) {
                     this.Contacts.AddRange(newContacts);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
+using CyraTor.Data.Extensions;
 using CyraTor.Extensions;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.Extensions;
@@ -14,7 +15,6 @@ using CommonServiceLocator;
 using MyToolkit.Collections;
 using Prism.Commands;
 using Prism.Events;
-using Storage = CyraTor.Infrastructure.App.Storage;
 
 namespace CyraTor.Infrastructure.ViewModels
 {

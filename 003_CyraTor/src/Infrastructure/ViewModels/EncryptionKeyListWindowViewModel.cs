@@ -3,7 +3,6 @@ namespace CyraTor.Infrastructure.ViewModels
     using CyraTor.Extensions;
     using CyraTor.Infrastructure.Services;
     using CyraTor.Protocol.Application;
-    using CyraTor.Security;
 
     using Prism.Commands;
     using Prism.Regions;

@@ -1,3 +1,4 @@
+using CyraTor.Data.Extensions;
 using CyraTor.Data.Providers;
 using CyraTor.Data.Providers.Social;
 using CyraTor.Infrastructure.Events;

@@ -243,7 +243,7 @@ namespace CyraTor.Infrastructure.ViewModels
                     {
                         // A group still on the default avatar has its image stored under the
                         // dialog's avatar address instead.
-                        imageKey = AvatarResolver.GetAvatarUrl(Dialog.Did);
+                        imageKey = AvatarResolver.GetAvatarUrl(Dialog.Did, false);
                     }
 
                     var image = Storage.ImageRepository.GetImage(imageKey);
@@ -318,7 +318,7 @@ namespace CyraTor.Infrastructure.ViewModels
                         var imageKey = AvatarResolver.Resolve(Dialog.Group);
                         if (AvatarResolver.IsDefault(Dialog.Group))
                         {
-                            imageKey = AvatarResolver.GetAvatarUrl(Dialog.Did);
+                            imageKey = AvatarResolver.GetAvatarUrl(Dialog.Did, false);
                         }
 
                         var image = Storage.ImageRepository.GetImage(imageKey);
@@ -440,7 +440,7 @@ namespace CyraTor.Infrastructure.ViewModels
         {
             if (Dialog.Did == profileId)
             {
-                Model.AvatarSource = AvatarResolver.GetAvatarUrl(Dialog.Did);
+                Model.AvatarSource = AvatarResolver.GetAvatarUrl(Dialog.Did, false);
                 Model.Rebind();
             }
         }

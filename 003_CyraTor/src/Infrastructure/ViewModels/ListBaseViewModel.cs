@@ -17,7 +17,6 @@ namespace CyraTor.Infrastructure.ViewModels {
 
     using Protocol.Application;
 
-    using Storage;
 
     /// <summary>
     /// Base for list view models that keep contact and dialog entries in step with profile and
@@ -66,7 +65,7 @@ namespace CyraTor.Infrastructure.ViewModels {
 
                 // Only repository dialogs with no title are renamed; titled groups keep their
                 // name.
-                List<PBGroup> groups = DialogRepository.GetDialogList()
+                List<PBGroup> groups = Storage.DialogRepository.GetDialogList()
                     .Where(d => dialogIds.Contains(d.Did) && !d.HasTitle())
                     .Select(d => d.Group)
                     .ToList();

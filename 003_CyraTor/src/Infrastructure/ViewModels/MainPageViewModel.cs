@@ -1,7 +1,6 @@
 using CyraTor.Extensions;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.Models;
-using CyraTor.Infrastructure.ViewModels.Common;
 using CommonServiceLocator;
 using Microsoft.Win32;
 using Prism.Logging;

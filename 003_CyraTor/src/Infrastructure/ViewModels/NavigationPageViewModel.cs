@@ -6,34 +6,16 @@ namespace CyraTor.Infrastructure.ViewModels
 
     using CyraTor.Data.Providers;
     using CyraTor.Extensions;
-    using CyraTor.Infrastructure.Commands;
     using CyraTor.Infrastructure.Events;
     using CyraTor.Infrastructure.Services;
     using CyraTor.Protocol.Application;
 
-    using DataModels;
 
     using CommonServiceLocator;
 
     using Prism.Commands;
     using Prism.Events;
     using Prism.Regions;
-
-    /// <summary>
-    /// The sort order type.
-    /// </summary>
-    public enum SortOrderType
-    {
-        /// <summary>
-        /// The first name.
-        /// </summary>
-        FirstName = 0,
-
-        /// <summary>
-        /// The last name.
-        /// </summary>
-        LastName
-    }
 
     /// <summary>
     /// The navigation page view model.

@@ -1,7 +1,6 @@
 namespace CyraTor.Infrastructure.ViewModels {
     using CyraTor.Extensions;
     using global::CyraTor.Data.Entities;
-    using global::CyraTor.Infrastructure.Commands;
     using global::CyraTor.Infrastructure.Models;
     using global::CyraTor.Infrastructure.Services;
     using global::CyraTor.Protocol.Application;
@@ -24,7 +23,6 @@ namespace CyraTor.Infrastructure.ViewModels {
     using System.Windows.Input;
     using CommonServiceLocator;
     using global::CyraTor.Data.Providers.Social;
-    using global::CyraTor.Data.Enumerations;
     using Protocol.Application;
     using global::CyraTor.Data.Extensions;
 

@@ -1,6 +1,5 @@
 namespace CyraTor.Infrastructure.ViewModels
 {
-    using CyraTor.Commands;
     using CyraTor.Data.Providers;
     using CyraTor.Extensions;
     using CyraTor.Infrastructure.Events;

@@ -62,7 +62,7 @@ namespace CyraTor.Infrastructure.ViewModels
             var profile = await actionManager.GetUserProfileAsync(contact.ContactId);
 
             // The dialog profile is updated before the user is added to Contacts.
-            await actionManager.UpdateDialogProfileAsync(profile, isSelected: false);
+            await actionManager.UpdateDialogProfileAsync(profile, loadAvatar: false);
             var actionResult = await actionManager.AddUserToListAsync(PBUserListId.Contacts, contact.ContactId, ViewId);
             if (actionResult.Success)
             {

@@ -1,7 +1,6 @@
 using CyraTor.Data.Providers;
 using CyraTor.Infrastructure.Models;
 using CyraTor.Infrastructure.Resources;
-using CyraTor.Infrastructure.Storage;
 using CyraTor.Protocol.Application;
 using CommonServiceLocator;
 using System;
@@ -126,7 +125,7 @@ namespace CyraTor.Infrastructure.ViewModels
         /// </summary>
         protected override void PerformInitialize()
         {
-            Settings = SettingsRepository.GetSettings<ATDeviceSettings, ATDeviceSettings.Builder>();
+            Settings = Storage.SettingsRepository.GetSettings<ATDeviceSettings, ATDeviceSettings.Builder>();
 
             // These defaults stay in effect when a device kind has only the placeholder, because
             // the Update methods skip it.

@@ -5,14 +5,10 @@ namespace CyraTor.Infrastructure.ViewModels
     using CyraTor.Extensions;
     using CyraTor.Infrastructure.Events;
     using CyraTor.Infrastructure.Models;
-    using CyraTor.Infrastructure.Properties;
     using CyraTor.Infrastructure.Resources;
-    using CyraTor.Infrastructure.Serialization;
     using CyraTor.Infrastructure.Services;
-    using CyraTor.Infrastructure.Validation;
     using CyraTor.Protocol.Application;
 
-    using DataModels;
 
     using CommonServiceLocator;
 

@@ -1,4 +1,3 @@
-using CyraTor.Infrastructure.Entities;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.Extensions;
 using CyraTor.Infrastructure.Models;

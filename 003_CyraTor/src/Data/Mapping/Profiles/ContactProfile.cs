@@ -39,7 +39,7 @@ namespace CyraTor.Data.Mapping.Profiles
         public ContactProfile()
         {
             this.CreateMap<PBProfile, AvatarModel>()
-                .ForMember(dest => dest.AvatarSource, opt => opt.ResolveUsing<PersonAvatarResolver>())
+                .ForMember(dest => dest.AvatarSource, opt => opt.MapFrom<PersonAvatarResolver>())
                 .ForMember(dest => dest.Avatar, opt => opt.Ignore());
 
             // Person contact model
@@ -47,21 +47,21 @@ namespace CyraTor.Data.Mapping.Profiles
                 .IncludeBase<PBProfile, AvatarModel>()
                 .ForMember(dest => dest.ContactId, opt => opt.MapFrom(src => src.Uid))
                 .ForMember(dest => dest.ContactStatus, opt => opt.MapFrom(src => src.Status))
-                .ForMember(dest => dest.ContactFirstName, opt => opt.ResolveUsing<FirstNameResolver>())
-                .ForMember(dest => dest.ContactLastName, opt => opt.ResolveUsing<LastNameResolver>())
-                .ForMember(dest => dest.ContactFullName, opt => opt.ResolveUsing<PersonNameResolver>())
-                .ForMember(dest => dest.ContactCompanyName, opt => opt.ResolveUsing<CompanyNameResolver>())
-                .ForMember(dest => dest.IsBlocked, opt => opt.ResolveUsing<bool>(ResolveIsBlocked));
+                .ForMember(dest => dest.ContactFirstName, opt => opt.MapFrom<FirstNameResolver>())
+                .ForMember(dest => dest.ContactLastName, opt => opt.MapFrom<LastNameResolver>())
+                .ForMember(dest => dest.ContactFullName, opt => opt.MapFrom<PersonNameResolver>())
+                .ForMember(dest => dest.ContactCompanyName, opt => opt.MapFrom<CompanyNameResolver>())
+                .ForMember(dest => dest.IsBlocked, opt => opt.MapFrom((src, dest) => ResolveIsBlocked(src)));
 
             // Group contact model
             this.CreateMap<PBProfile, GroupContactModel>()
                 .IncludeBase<PBProfile, ContactModel>()
-                .ForMember(dest => dest.CanDelete, opt => opt.UseValue(true));
+                .ForMember(dest => dest.CanDelete, opt => opt.MapFrom(src => true));
 
             // A group reuses the same ContactModel fields as a person, but the person-only fields
             // are ignored and the id comes from Gid.
             this.CreateMap<PBGroup, AvatarModel>()
-                .ForMember(dest => dest.AvatarSource, opt => opt.ResolveUsing<GroupAvatarResolver>())
+                .ForMember(dest => dest.AvatarSource, opt => opt.MapFrom<GroupAvatarResolver>())
                 .ForMember(dest => dest.Avatar, opt => opt.Ignore());
 
             // Group contact model
@@ -71,7 +71,7 @@ namespace CyraTor.Data.Mapping.Profiles
                 .ForMember(dest => dest.ContactStatus, opt => opt.Ignore())
                 .ForMember(dest => dest.ContactFirstName, opt => opt.Ignore())
                 .ForMember(dest => dest.ContactLastName, opt => opt.Ignore())
-                .ForMember(dest => dest.ContactFullName, opt => opt.ResolveUsing<GroupNameResolver>())
+                .ForMember(dest => dest.ContactFullName, opt => opt.MapFrom<GroupNameResolver>())
                 .ForMember(dest => dest.ContactCompanyName, opt => opt.Ignore())
                 .ForMember(dest => dest.IsBlocked, opt => opt.Ignore());
 
@@ -81,8 +81,8 @@ namespace CyraTor.Data.Mapping.Profiles
             this.CreateMap<PBAuthorizedContact, UserContactModel>()
                 .ForMember(dest => dest.Type, opt => opt.MapFrom(src => (ContactTypes)src.Type))
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(src => src.Contact))
-                .ForMember(dest => dest.CanDelete, opt => opt.UseValue(true))
-                .ForMember(dest => dest.IsConfirmed, opt => opt.UseValue(true))
+                .ForMember(dest => dest.CanDelete, opt => opt.MapFrom(src => true))
+                .ForMember(dest => dest.IsConfirmed, opt => opt.MapFrom(src => true))
                 .ForMember(dest => dest.Name, opt => opt.Ignore());
 
             // User contact model

@@ -20,10 +20,10 @@ namespace CyraTor.Data.Mapping.Profiles
                 .ForMember(dest => dest.IpAddress, opt => opt.MapFrom(src => src.IpAddress))
                 .ForMember(dest => dest.RegistrationDate, opt => opt.MapFrom(src => CTime.ToDateTime(src.Ctime)))
                 .ForMember(dest => dest.IsOnline, opt => opt.MapFrom(src => src.Online))
-                .ForMember(dest => dest.Country, opt => opt.ResolveUsing(new Func<PBDevice, String>(ResolveCountry)))
-                .ForMember(dest => dest.Type, opt => opt.ResolveUsing(new Func<PBDevice, DeviceTypes>(ResolveType)))
-                .ForMember(dest => dest.IsCurrent, opt => opt.UseValue(false))
-                .ForMember(dest => dest.IsConfirmed, opt => opt.UseValue(true));
+                .ForMember(dest => dest.Country, opt => opt.MapFrom((src, dest) => ResolveCountry(src)))
+                .ForMember(dest => dest.Type, opt => opt.MapFrom((src, dest) => ResolveType(src)))
+                .ForMember(dest => dest.IsCurrent, opt => opt.MapFrom(src => false))
+                .ForMember(dest => dest.IsConfirmed, opt => opt.MapFrom(src => true));
         }
 
         #endregion  // ctor

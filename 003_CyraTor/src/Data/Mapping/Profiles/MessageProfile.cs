@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using CyraTor.Data.Mapping.Resolvers;
 using CyraTor.Data.Providers;
-using CyraTor.Framework;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Models;
 using CyraTor.Infrastructure.Extensions;
@@ -23,8 +22,8 @@ namespace CyraTor.Data.Mapping.Profiles
 				.ForMember(dest => dest.AuthorId, opt => opt.MapFrom(src => src.Message.AuthorId))
 				.ForMember(dest => dest.MessageTime, opt => opt.MapFrom(src => CTime.ToShortTimeString(src.Message.Ctime)))
 				.ForMember(dest => dest.MessageType, opt => opt.Ignore())
-				.ForMember(dest => dest.MessageStatus, opt => opt.ResolveUsing(ResolveMessageStatus))
-				.ForMember(dest => dest.Content, opt => opt.ResolveUsing<MessageContentResolver>())
+				.ForMember(dest => dest.MessageStatus, opt => opt.MapFrom((src, dest) => ResolveMessageStatus(src)))
+				.ForMember(dest => dest.Content, opt => opt.MapFrom<MessageContentResolver>())
 				.ForMember(dest => dest.IsPrivate, opt => opt.MapFrom(src => src.Message.IsPrivate))
 				.ForMember(dest => dest.IsSystem, opt => opt.Ignore())
 				.ForMember(dest => dest.HasKey, opt => opt.Ignore())

@@ -1,9 +1,7 @@
 using System;
 using AutoMapper;
 using CyraTor.Protocol.Application;
-using CyraTor.FrameworkBridge.Providers;
 using Splat;
-using CyraTor.Debug;
 using CyraTor.Extensions;
 using CommonServiceLocator;
 using CyraTor.Data.Providers;

@@ -1,8 +1,6 @@
 using AutoMapper;
 using CyraTor.Protocol.Application;
-using CyraTor.FrameworkBridge.Providers;
 using Splat;
-using CyraTor.Debug;
 using CommonServiceLocator;
 using CyraTor.Data.Providers;
 using CyraTor.Infrastructure.Services;

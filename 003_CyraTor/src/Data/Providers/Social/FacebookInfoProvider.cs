@@ -9,10 +9,8 @@ using System;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Threading.Tasks;
-using CyraTor.Services;
 using CommonServiceLocator;
 using System.Web;
-using CyraTor.Data.Providers.Social.Interfaces;
 
 namespace CyraTor.Data.Providers.Social
 {
@@ -40,7 +38,7 @@ namespace CyraTor.Data.Providers.Social
             var config = new MapperConfiguration(cfg =>
             {
                 cfg.CreateMap<JsonObject, SocialContact>()
-                   .ForMember(dest => dest.SourceType, opt => opt.UseValue(Type))
+                   .ForMember(dest => dest.SourceType, opt => opt.MapFrom(src => Type))
                    .ForMember(dest => dest.ContactId, opt => opt.MapFrom(src => src["id"]))
                    .ForMember(dest => dest.ContactFirstName, opt => opt.MapFrom(src => src["first_name"]))
                    .ForMember(dest => dest.ContactLastName, opt => opt.MapFrom(src => src["last_name"]))
@@ -152,6 +150,22 @@ namespace CyraTor.Data.Providers.Social
             parameters.fields = "name,first_name,last_name,picture.type(large){url}";
             JsonObject response = await Client.GetTaskAsync<JsonObject>("/me", parameters);
             result.Result = ContactMapper.Map<JsonObject, SocialContact>(response);
+            return result;
+        }
+
+        public async override Task<ExecutionResult<IList<SocialContact>>> GetContactsAsync(ContactTypes type)
+        {
+            var result = new ExecutionResult<IList<SocialContact>>();
+            dynamic parameters = new ExpandoObject();
+            parameters.fields = "name,first_name,last_name,picture.type(large){url}";
+            JsonObject response = await Client.GetTaskAsync<JsonObject>("/me/friends", parameters);
+            var friends = new List<SocialContact>();
+            foreach (var friend in (IEnumerable<object>)response["data"])
+            {
+                friends.Add(ContactMapper.Map<JsonObject, SocialContact>((JsonObject)friend));
+            }
+            result.Result = friends;
+            await SendAddressBookAsync(result.Result);
             return result;
         }
 

@@ -8,7 +8,6 @@ using CommonServiceLocator;
 using Prism.Events;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Data.Entities;
-using CyraTor.Common;
 using CyraTor.Protocol.Application;
 using AutoMapper;
 

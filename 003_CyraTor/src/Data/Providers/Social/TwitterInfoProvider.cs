@@ -1,8 +1,6 @@
 using CyraTor.Data.Entities;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Events;
-using CyraTor.Infrastructure.Social;
-using CyraTor.Infrastructure.Wrappers;
 using AutoMapper;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
@@ -36,10 +34,10 @@ namespace CyraTor.Data.Providers.Social
       var config = new MapperConfiguration(cfg =>
       {
         cfg.CreateMap<TwitterUser, SocialContact>()
-        .ForMember(dest => dest.SourceType, opt => opt.UseValue(Type))
+        .ForMember(dest => dest.SourceType, opt => opt.MapFrom(src => Type))
         .ForMember(dest => dest.ContactId, opt => opt.MapFrom(src => src.ScreenName))
-        .ForMember(dest => dest.ContactFirstName, opt => opt.ResolveUsing(user => ResolveFirstName(user)))
-        .ForMember(dest => dest.ContactLastName, opt => opt.ResolveUsing(user => ResolveLastName(user)))
+        .ForMember(dest => dest.ContactFirstName, opt => opt.MapFrom((user, dest) => ResolveFirstName(user)))
+        .ForMember(dest => dest.ContactLastName, opt => opt.MapFrom((user, dest) => ResolveLastName(user)))
         .ForMember(dest => dest.ContactFullName, opt => opt.MapFrom(src => src.Name))
         .ForMember(dest => dest.AvatarSource, opt => opt.MapFrom(src => src.ProfileImageUrl))
         .ForMember(dest => dest.ContactStatus, opt => opt.MapFrom(src => src.Description))

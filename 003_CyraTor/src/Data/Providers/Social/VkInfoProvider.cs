@@ -7,7 +7,6 @@ using CyraTor.Infrastructure.Events;
 using CyraTor.Data.Entities;
 using System.Windows;
 using Splat;
-using CyraTor.Debug;
 using CommonServiceLocator;
 
 using VkNet;
@@ -233,14 +232,14 @@ namespace CyraTor.Data.Providers.Social
 		private void ConfigureMapper(IMapperConfigurationExpression cfg)
 		{
 			cfg.CreateMap<User, SocialContact>()
-				.ForMember(dest => dest.SourceType, opt => opt.UseValue(Type))
+				.ForMember(dest => dest.SourceType, opt => opt.MapFrom(src => Type))
 				.ForMember(dest => dest.ContactId, opt => opt.MapFrom(src => src.Id))
 				.ForMember(dest => dest.ContactFirstName, opt => opt.MapFrom(src => src.FirstName))
 				.ForMember(dest => dest.ContactLastName, opt => opt.MapFrom(src => src.LastName))
 				.ForMember(dest => dest.ContactFullName, opt => opt.MapFrom(src => String.Format("{0} {1}", src.FirstName, src.LastName).Trim()))
 				.ForMember(dest => dest.AvatarSource, opt => opt.MapFrom(src => src.PhotoMaxOrig))
 				.ForMember(dest => dest.ContactStatus, opt => opt.MapFrom(src => src.Status))
-				.ForMember(dest => dest.ContactPhone, opt => opt.ResolveUsing(new Func<User, string>(ResolvePhone)))
+				.ForMember(dest => dest.ContactPhone, opt => opt.MapFrom((src, dest) => ResolvePhone(src)))
 				.ForMember(dest => dest.ContactCompanyName, opt => opt.Ignore())
 			;
 		}
