@@ -37,7 +37,7 @@ namespace Google.ProtocolBuffers
                 else if (list != null)
                 {
                     value = list.GetValue(message, null);
-                    if (((ICollection)value).Count == 0) continue;
+                    if (!((IEnumerable)value).GetEnumerator().MoveNext()) continue;
                 }
                 else
                 {
