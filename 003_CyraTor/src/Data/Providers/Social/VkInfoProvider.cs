@@ -135,7 +135,7 @@ namespace CyraTor.Data.Providers.Social
 				// stripped before parsing it as query pairs.
 				var coll = HttpUtility.ParseQueryString(uri.Fragment.TrimStart('#'));
 
-				var token = coll[ACCESS_TOKEN];
+				var token = coll[ACCESS_TOKEN.TrimStart('#')];
 				var id = coll["user_id"];
 				Double expired = Convert.ToDouble(coll["expires_in"]);
 
