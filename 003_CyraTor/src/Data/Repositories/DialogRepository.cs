@@ -8,14 +8,12 @@ namespace CyraTor.Data.Repositories
     /// <summary>
     /// Dialogs keyed by their Did; a private dialog's profile is the contact of that user.
     /// </summary>
-    public class DialogRepository<TEntityRepository, TConfig> : IDialogRepository
+    public class DialogRepository<TEntityRepository, TConfig> : ProtobufRepository<ATDialog, ATDialog.Builder, TEntityRepository, TConfig>, IDialogRepository
         where TEntityRepository : IEntityRepository<TConfig>, new()
     {
-        protected readonly TEntityRepository entities = new TEntityRepository();
-
         public DialogRepository(TConfig config)
+            : base(config, dialog => dialog.Did.ToString())
         {
-            entities.Initialize(config);
         }
 
         /// <summary>
@@ -25,27 +23,27 @@ namespace CyraTor.Data.Repositories
 
         public void AddDialog(ATDialog dialog)
         {
-            entities.Save<ATDialog, ATDialog.Builder>(dialog.Did.ToString(), dialog);
+            Save(dialog);
         }
 
         public ATDialog GetDialog(string id)
         {
-            return entities.Get<ATDialog, ATDialog.Builder>(id);
+            return Get(id);
         }
 
         public void UpdateDialog(ATDialog dialog)
         {
-            AddDialog(dialog);
+            Save(dialog);
         }
 
         public void DeleteDialog(ATDialog dialog)
         {
-            entities.Delete(dialog.Did.ToString());
+            Delete(dialog);
         }
 
         public IEnumerable<ATDialog> GetDialogList()
         {
-            return entities.GetAll<ATDialog, ATDialog.Builder>();
+            return GetAll();
         }
 
         public PBProfile GetContact(string id)
@@ -68,22 +66,6 @@ namespace CyraTor.Data.Repositories
         public IEnumerable<T> GetContactEntityModelList<T>() where T : class
         {
             return GetContactList().Select(c => Mapper.Map<T>(c)).ToList();
-        }
-
-        public void Clear()
-        {
-            entities.Clear();
-        }
-
-        public T GetEntityModel<T>(string id) where T : class
-        {
-            var dialog = GetDialog(id);
-            return dialog == null ? null : Mapper.Map<T>(dialog);
-        }
-
-        public IEnumerable<T> GetEntityModelList<T>() where T : class
-        {
-            return GetDialogList().Select(d => Mapper.Map<T>(d)).ToList();
         }
     }
 }
