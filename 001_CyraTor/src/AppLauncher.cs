@@ -81,9 +81,9 @@ namespace CyraTor
             else
             {
                 var notificationResult = NotificationResult.No;
-                if (result.Error == ErrorTypes.ServerCertificateNotValid)
+                if (result.Error == ErrorTypes.InvalidCertificate)
                 {
-                    notificationResult = NotificationCenter.Notify(NotificationTypes.InvalidCertificateMessage);
+                    notificationResult = NotificationCenter.Notify(NotificationTypes.BadServerConnection);
                     if (notificationResult == NotificationResult.Cancel)
                     {
                         Application.Current.Shutdown();
@@ -95,14 +95,14 @@ namespace CyraTor
                         Launch(container, logger, client, endPoint);
                     }
                 }
-                else if (result.Error == ErrorTypes.ServerNotValid)
+                else if (result.Error == ErrorTypes.Disconnected)
                 {
-                        notificationResult = NotificationCenter.Notify(NotificationTypes.UnableConnectToServerMessage);
+                        notificationResult = NotificationCenter.Notify(NotificationTypes.ConfirmReconnectAction);
                         if (notificationResult == NotificationResult.Yes)
                         {
                             // A Yes to the first prompt leads to a second prompt about going
                             // offline, and its answer decides the next step.
-                            notificationResult = NotificationCenter.Notify(NotificationTypes.UnableConnectToServerOfflineMessage);
+                            notificationResult = NotificationCenter.Notify(NotificationTypes.BadServerConnectionDetails);
                         }
 
                         switch (notificationResult)
@@ -123,9 +123,9 @@ namespace CyraTor
                         }
 
                 }
-                else if (result.Error == ErrorTypes.AnotherVersion)
+                else if (result.Error == ErrorTypes.UpdateReqired)
                 {
-                    notificationResult = NotificationCenter.Notify(NotificationTypes.ProtocolVersionMismatchMessage);
+                    notificationResult = NotificationCenter.Notify(NotificationTypes.MigrationFailedAction);
                     if (notificationResult == NotificationResult.Cancel)
                     {
                         Application.Current.Shutdown();
@@ -138,9 +138,9 @@ namespace CyraTor
                         Launch(container, logger, client, endPoint);
                     }
                 }
-                else if (result.Error == ErrorTypes.Unknown)
+                else if (result.Error == ErrorTypes.MigrationFailed)
                 {
-                    notificationResult = NotificationCenter.Notify(NotificationTypes.UnknownErrorOccurredMessage);
+                    notificationResult = NotificationCenter.Notify(NotificationTypes.MigrationFailedAction);
                     if (notificationResult == NotificationResult.Cancel)
                     {
                         Application.Current.Shutdown();

@@ -1,5 +1,4 @@
 using System;
-using System.Data.Entity;
 using System.Resources;
 using System.Windows;
 
@@ -12,7 +11,6 @@ using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.Services;
 using CyraTor.Repository;
 using CyraTor.Repository.FileSystem;
-using CyraTor.Licenses;
 
 using Prism.Unity;
 using Unity;

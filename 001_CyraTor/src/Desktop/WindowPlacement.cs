@@ -33,6 +33,28 @@ namespace CyraTor.Desktop
             Bottom = bottom;
         }
     }
+
+    /// <summary>
+    /// Interop WINDOWPLACEMENT structure: the show state and the minimized, maximized and restored
+    /// positions of a window. Opt-in serialization stores every field.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    [JsonObject(MemberSerialization.OptIn)]
+    public struct WINDOWPLACEMENT
+    {
+        [JsonProperty]
+        public int length;
+        [JsonProperty]
+        public int flags;
+        [JsonProperty]
+        public int showCmd;
+        [JsonProperty]
+        public POINT minPosition;
+        [JsonProperty]
+        public POINT maxPosition;
+        [JsonProperty]
+        public RECT normalPosition;
+    }
     
     public static class WindowPlacement
     {

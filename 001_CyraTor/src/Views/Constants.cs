@@ -105,9 +105,9 @@ namespace CyraTor.Views
 
         #region SortOrderTypes
 
-        public static string SortOrderTypeByFirstName => SortOrderType.Firstname.ToString();
+        public static string SortOrderTypeByFirstName => SortOrderType.FirstName.ToString();
 
-        public static string SortOrderTypeByLastName => SortOrderType.Lastname.ToString();
+        public static string SortOrderTypeByLastName => SortOrderType.LastName.ToString();
 
         #endregion
     }

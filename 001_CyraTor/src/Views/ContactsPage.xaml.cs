@@ -1,9 +1,6 @@
 using System.Windows.Controls;
-using System.Windows.Interactivity;
 using CyraTor.Infrastructure.Services;
-using CyraTor.Infrastructure.Wpf;
 using IoC = CommonServiceLocator.ServiceLocator;
-using CyraTor.PresentationModel;
 using System.Windows;
 
 namespace CyraTor.Views

@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using CyraTor.PresentationModel;
 
 namespace CyraTor.Views
 {

@@ -1,6 +1,4 @@
 #pragma warning disable 114
-using CyraTor.PresentationModel;
-using rs = CyraTor.Properties.Strings;
 using System;
 using System.Windows;
 using System.Windows.Controls;

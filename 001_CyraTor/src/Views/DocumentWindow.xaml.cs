@@ -77,10 +77,10 @@ namespace CyraTor.Views
             var docType = (DocumentTypes)Enum.Parse(typeof(DocumentTypes), type);
             switch (docType)
             {
-                case DocumentTypes.FaceBook:
+                case DocumentTypes.Facebook:
                 case DocumentTypes.Twitter:
                 case DocumentTypes.Google:
-                case DocumentTypes.Vkontakte:
+                case DocumentTypes.Vk:
                     Title = type;
                     break;
 
@@ -163,7 +163,7 @@ namespace CyraTor.Views
                     content = Settings.Default.DocumentContentOpenSource;
                     break;
 
-                case DocumentTypes.FaceBook:
+                case DocumentTypes.Facebook:
                     content = "https://facebook.com/";
                     break;
 
@@ -175,7 +175,7 @@ namespace CyraTor.Views
                     content = "https://twitter.com/";
                     break;
 
-                case DocumentTypes.Vkontakte:
+                case DocumentTypes.Vk:
                     content = "https://m.vk.com/";
                     break;
             }

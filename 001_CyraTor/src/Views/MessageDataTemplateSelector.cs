@@ -46,13 +46,12 @@ namespace CyraTor.Views
                         return CreateBroadcastMessageDataTemplate;
                     case MessageType.CreateEncryptedDialog:
                         return CreateEncryptedDialogMessageDataTemplate;
-                    case MessageType.EncryptionEnabled:
+                    case MessageType.TurnOnEncryption:
                         return EncryptionEnabledMessageDataTemplate;
-                    case MessageType.EncryptionDisabled:
+                    case MessageType.TurnOffEncryption:
                         return EncryptionDisabledMessageDataTemplate;
                     // A missed call and any unlisted system type get no template; returning null
                     // leaves WPF to its default presentation.
-                    case MessageType.Missed: // call
                     default:
                         return null;
                 }

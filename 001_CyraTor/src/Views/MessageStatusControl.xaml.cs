@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using CyraTor.Infrastructure;
-using CyraTor.Infrastructure.DataModel;
 using CyraTor.Views;
 using CommonServiceLocator;
 

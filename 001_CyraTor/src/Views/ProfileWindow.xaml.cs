@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using CyraTor.Desktop.Auxiliary;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Views.Controls;
 using CommonServiceLocator;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using CyraTor.Desktop.Auxiliary;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.ViewModels;

@@ -13,13 +13,14 @@ namespace CyraTor.Infrastructure
     }
 
     /// <summary>
-    /// The result has three members: None, Yes and No.
+    /// The result has four members: None, Yes, No and Cancel.
     /// </summary>
     public enum NotificationResult
     {
         None,
         Yes,
         No,
+        Cancel,
     }
 
     /// <summary>

@@ -86,7 +86,7 @@ namespace CyraTor.Desktop.Providers
                     }
                     break;
 
-                case HardwareTypes.Speaker:
+                case HardwareTypes.Playback:
                     devices = enumerator.EnumerateAudioEndPoints(DataFlow.Capture, DeviceState.Active);
                     if (enumerator.HasDefaultAudioEndpoint(DataFlow.Capture, Role.Multimedia))
                     {
@@ -121,8 +121,8 @@ namespace CyraTor.Desktop.Providers
                     result = GetAudioDevices(HardwareTypes.Microphone);
                     break;
 
-                case HardwareTypes.Speaker:
-                    result = GetAudioDevices(HardwareTypes.Speaker);
+                case HardwareTypes.Playback:
+                    result = GetAudioDevices(HardwareTypes.Playback);
                     break;
             }
 
@@ -160,7 +160,7 @@ namespace CyraTor.Desktop.Providers
             List<string> filters = new List<string>();
             switch (fileType)
             {
-                case FileTypes.Any:
+                case FileTypes.All:
                 default:
                     filters.Add("All files (*.*)|*.*");
                     break;

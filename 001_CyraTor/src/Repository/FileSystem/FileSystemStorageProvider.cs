@@ -39,9 +39,9 @@ namespace CyraTor.Repository.FileSystem
                 DeviceInfo = deviceInfo,
             };
 
-            // Data lives in a folder per device name, given relative to the working directory,
-            // e.g. ../../../../Data/<DeviceName>.
-            result.Path = $@"../../../../Data/{result.DeviceInfo.DeviceName}";
+            // Data lives in a folder per device name under the application's local folder,
+            // e.g. <LocalFolder>/Data/<DeviceName>.
+            result.Path = $@"{result.AppInfo.LocalFolder}/Data/{result.DeviceInfo.DeviceName}";
 
             return result;
         }

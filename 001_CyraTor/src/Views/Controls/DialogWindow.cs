@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using CyraTor.Infrastructure.Events;
-using CyraTor.ViewModels;
 
 namespace CyraTor.Views.Controls
 {

@@ -1,0 +1,131 @@
+// Stand-in for the messaging server: mux discovery over HTTP, the talk server and the upload socket,
+// sharing one in-memory state. Listens on the given host only; nothing is persisted.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+
+namespace CyraTor.Server
+{
+    public class StandInServer
+    {
+        private readonly string _host;
+        private TcpListener _mux;
+        private TcpListener _talk;
+        private TcpListener _upload;
+
+        public StandInServer(string host, int muxPort, int talkPort, int uploadPort, TextWriter console)
+        {
+            _host = host;
+            MuxPort = muxPort;
+            TalkPort = talkPort;
+            UploadPort = uploadPort;
+            State = new ServerState(console);
+            Keys = new ServerKeys();
+        }
+
+        public int MuxPort { get; private set; }
+
+        public int TalkPort { get; private set; }
+
+        public int UploadPort { get; private set; }
+
+        public ServerState State { get; private set; }
+
+        internal ServerKeys Keys { get; private set; }
+
+        public void Start()
+        {
+            var address = IPAddress.Parse(_host);
+            _mux = Listen(address, MuxPort);
+            _talk = Listen(address, TalkPort);
+            _upload = Listen(address, UploadPort);
+            MuxPort = ((IPEndPoint)_mux.LocalEndpoint).Port;
+            TalkPort = ((IPEndPoint)_talk.LocalEndpoint).Port;
+            UploadPort = ((IPEndPoint)_upload.LocalEndpoint).Port;
+            State.FileBaseUrl = string.Format("http://{0}:{1}/files/", _host, MuxPort);
+
+            Accept(_mux, client => ServeHttpAsync(client));
+            Accept(_talk, client => new TalkConnection(client, State, Keys).RunAsync());
+            Accept(_upload, client => new UploadConnection(client, State).RunAsync());
+        }
+
+        public void Stop()
+        {
+            _mux.Stop();
+            _talk.Stop();
+            _upload.Stop();
+        }
+
+        private static TcpListener Listen(IPAddress address, int port)
+        {
+            var listener = new TcpListener(address, port);
+            listener.Start();
+            return listener;
+        }
+
+        private static async void Accept(TcpListener listener, Func<TcpClient, Task> serve)
+        {
+            while (true)
+            {
+                TcpClient client;
+                try
+                {
+                    client = await listener.AcceptTcpClientAsync();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                var task = Task.Run(() => serve(client));
+            }
+        }
+
+        /// <summary>
+        /// GET / answers the server list as MuxLoadBalancer parses it; GET /files/&lt;id&gt; an
+        /// uploaded file.
+        /// </summary>
+        private async Task ServeHttpAsync(TcpClient client)
+        {
+            using (client)
+            {
+                var stream = client.GetStream();
+                var reader = new StreamReader(stream, Encoding.ASCII);
+                var requestLine = await reader.ReadLineAsync() ?? string.Empty;
+                while (!string.IsNullOrEmpty(await reader.ReadLineAsync()))
+                {
+                }
+
+                var parts = requestLine.Split(' ');
+                var path = parts.Length > 1 ? parts[1] : string.Empty;
+                string status = "200 OK", type = "application/json";
+                byte[] body;
+                if (path == "/")
+                {
+                    body = Encoding.UTF8.GetBytes(new JObject
+                    {
+                        ["talk"] = new JObject { ["host"] = _host, ["atls"] = new JArray(TalkPort) },
+                        ["upload-socket"] = new JObject { ["host"] = _host, ["plain"] = new JArray(UploadPort) },
+                    }.ToString());
+                }
+                else if (path.StartsWith("/files/") && (body = State.GetFile(path.Substring(7))) != null)
+                {
+                    type = "application/octet-stream";
+                }
+                else
+                {
+                    status = "404 Not Found";
+                    body = new byte[0];
+                }
+
+                var header = Encoding.ASCII.GetBytes(string.Format(
+                    "HTTP/1.1 {0}\r\nContent-Type: {1}\r\nContent-Length: {2}\r\nConnection: close\r\n\r\n", status, type, body.Length));
+                await stream.WriteAsync(header, 0, header.Length);
+                await stream.WriteAsync(body, 0, body.Length);
+            }
+        }
+    }
+}

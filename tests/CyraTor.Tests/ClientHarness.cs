@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+using System.Windows.Threading;
+using CyraTor.Data.Providers;
+using CyraTor.Infrastructure;
+using CyraTor.Infrastructure.Models;
+using CyraTor.Infrastructure.Services;
+using CyraTor.Protocol;
+using CyraTor.Repository.FileSystem;
+using CyraTor.Server;
+using Prism.Logging;
+using Prism.Regions;
+using Prism.Unity;
+using Unity;
+using Xunit;
+
+namespace CyraTor.Tests
+{
+    /// <summary>
+    /// The server stand-in, started once for the tests that drive the client: mux on port 80 of
+    /// this machine (MuxLoadBalancer speaks plain HTTP only there), talk and upload on free ports.
+    /// </summary>
+    public class ServerFixture : IDisposable
+    {
+        public ServerFixture()
+        {
+            Log = new System.IO.StringWriter();
+            Server = new StandInServer("127.0.0.1", 80, 0, 0, Log);
+            Server.Start();
+        }
+
+        public StandInServer Server { get; private set; }
+
+        public System.IO.StringWriter Log { get; private set; }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+
+    [CollectionDefinition("Client")]
+    public class ClientCollection : ICollectionFixture<ServerFixture>
+    {
+    }
+
+    /// <summary>
+    /// The client as the Bootstrapper and ConfigurationService join it, with the WPF edge replaced:
+    /// no shell, a device double, and navigation and notifications recorded instead of shown.
+    /// </summary>
+    public class ClientHarness : UnityBootstrapper, IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "CyraTorTests", Guid.NewGuid().ToString("N"));
+
+        public ClientHarness()
+        {
+            Device = new TestDevice();
+            Notifications = new TestNotifications();
+            Navigation = new TestNavigation();
+            Run(true);
+        }
+
+        public TestDevice Device { get; private set; }
+
+        public TestNotifications Notifications { get; private set; }
+
+        public TestNavigation Navigation { get; private set; }
+
+        public T Resolve<T>()
+        {
+            return Container.Resolve<T>();
+        }
+
+        protected override ILoggerFacade CreateLogger()
+        {
+            return new TestLogger();
+        }
+
+        protected override System.Windows.DependencyObject CreateShell()
+        {
+            return null;
+        }
+
+        protected override void ConfigureContainer()
+        {
+            base.ConfigureContainer();
+            Container.RegisterInstance<INavigationService>(Navigation);
+            Container.RegisterInstance<INotificationService>(Notifications);
+            Container.RegisterInstance<IDeviceInfoProvider>(Device);
+            Container.RegisterInstance<IApplicationInfoProvider>(new TestApplication(_folder));
+            RegisterTypeIfMissing(typeof(IEmojiInfoProvider), typeof(EmojiInfoProvider), true);
+            RegisterTypeIfMissing(typeof(IConfigurationService), typeof(ConfigurationService), true);
+            RegisterTypeIfMissing(typeof(IStorageProvider), typeof(FileSystemStorageProvider), true);
+
+            var configurationService = Container.Resolve<ConfigurationService>();
+            configurationService.ConfigureContainer(RegisterTypeIfMissing);
+            configurationService.ConfigureViewModelLocationProvider();
+            configurationService.ConfigureMapper();
+        }
+
+        /// <summary>Initializes and connects the client as AppLauncher does.</summary>
+        public async Task<ExecutionResult> ConnectAsync()
+        {
+            var client = Resolve<CyraTorClient>();
+            var result = await client.InitializeAsync(new MuxEndPoint { Host = "127.0.0.1", Port = 80 });
+            return result.Success ? await client.ConnectAsync() : result;
+        }
+
+        /// <summary>Runs the dispatcher of this thread until the condition holds or ten seconds pass.</summary>
+        public static void PumpUntil(Func<bool> condition)
+        {
+            var deadline = DateTime.UtcNow.AddSeconds(10);
+            while (!condition() && DateTime.UtcNow < deadline)
+            {
+                var frame = new DispatcherFrame();
+                Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => frame.Continue = false));
+                Dispatcher.PushFrame(frame);
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        public void Dispose()
+        {
+            Resolve<CyraTorClient>().DisconnectAsync().Wait(5000);
+            if (Directory.Exists(_folder))
+            {
+                Directory.Delete(_folder, true);
+            }
+        }
+    }
+
+    public class TestLogger : ILoggerFacade
+    {
+        public readonly List<string> Lines = new List<string>();
+
+        public void Log(string message, Category category, Priority priority)
+        {
+            lock (Lines)
+            {
+                Lines.Add(category + ": " + message);
+            }
+        }
+    }
+
+    public class TestNavigation : INavigationService
+    {
+        public readonly List<KeyValuePair<string, NavigationParameters>> Requests = new List<KeyValuePair<string, NavigationParameters>>();
+
+        public void Navigate(string pageToken, NavigationParameters parameters = null)
+        {
+            Requests.Add(new KeyValuePair<string, NavigationParameters>(pageToken, parameters));
+        }
+
+        public void Navigate(string regionName, string pageToken, NavigationParameters parameters = null)
+        {
+            Navigate(pageToken, parameters);
+        }
+
+        public void NavigateBack()
+        {
+        }
+    }
+
+    public class TestNotifications : INotificationService
+    {
+        public readonly List<string> Shown = new List<string>();
+
+        public NotificationResult Answer = NotificationResult.Yes;
+
+        public void ShowNotification(NotificationSubType type, string message)
+        {
+            Shown.Add(message);
+        }
+
+        public NotificationResult ShowNotification(string message, NotificationButtons buttons = NotificationButtons.OK, string caption = null, string style = null)
+        {
+            Shown.Add(message);
+            return Answer;
+        }
+    }
+
+    public class TestDevice : IDeviceInfoProvider
+    {
+        public TestDevice()
+        {
+            DeviceName = "test-" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            DeviceId = DeviceName.CalculateMD5Hash();
+        }
+
+        public string SystemFamily { get { return "Windows.Desktop"; } }
+        public string SystemVersion { get { return "10.0"; } }
+        public string SystemArchitecture { get { return "X64"; } }
+        public string DeviceManufacturer { get { return "Test"; } }
+        public string DeviceModel { get { return "Test"; } }
+        public string DeviceName { get; private set; }
+        public string DeviceId { get; private set; }
+        public double DeviceWidth { get { return 1024; } }
+        public double DeviceHeight { get { return 768; } }
+        public string PickedFile;
+
+        public string PickSingleFolderAsync(string path) { return path; }
+        public string PickSingleFileAsync(FileTypes fileType) { return PickedFile; }
+        public IList<HardwareModel> GetHardware(HardwareTypes type) { return new List<HardwareModel>(); }
+    }
+
+    public class TestApplication : IApplicationInfoProvider
+    {
+        public TestApplication(string folder)
+        {
+            LocalFolder = LocalCacheFolder = folder;
+            TemporaryFolder = Path.GetTempPath();
+        }
+
+        public string Name { get { return "CyraTor"; } }
+        public string Version { get { return "1.0.0.0"; } }
+        public AppEnvironment Environment { get { return AppEnvironment.DEV; } }
+        public string UserFolder { get { return LocalFolder; } }
+        public string LocalFolder { get; private set; }
+        public string LocalCacheFolder { get; private set; }
+        public string TemporaryFolder { get; private set; }
+        public string DownloadsFolder { get { return LocalFolder; } }
+        public List<LanguageModel> SupportedLanguages { get { return new List<LanguageModel>(); } }
+        public void PerformFirstRunInitialization() { }
+        public void SetAutoRun(bool isEnable) { }
+    }
+}
