@@ -53,6 +53,40 @@ namespace CyraTor.Server
             Accept(_upload, client => new UploadConnection(client, State).RunAsync());
         }
 
+        /// <summary>
+        /// A user on the other side, signed in on a device of the server's own, for tests and
+        /// tries: RequestAs then sends requests from that device.
+        /// </summary>
+        public ulong CreateUser(string phone, string firstName, string lastName)
+        {
+            lock (State.Sync)
+            {
+                var user = State.UserByPhone(phone) ?? State.NewUser(phone);
+                user.FullName = Protocol.Application.PBUserFullName.CreateBuilder().SetFirstName(firstName).SetLastName(lastName).SetCompanyName("").Build();
+                var device = new Device { DeviceId = State.NextDeviceId(), Uid = user.Uid, ClientDeviceId = "peer", Name = "peer", Ctime = CTime.CTNow };
+                State.Devices[device.DeviceId] = device;
+                _peers[user.Uid] = new PeerSession { Device = device };
+                return user.Uid;
+            }
+        }
+
+        public Protocol.Application.PBBaseMessage RequestAs(ulong uid, Protocol.Application.PBMessageType type, Google.ProtocolBuffers.IMessageLite message)
+        {
+            var request = Protocol.Application.PBBaseMessage.CreateBuilder().SetId(1).SetType((uint)type).SetMessage(message.ToByteString()).Build();
+            return new TalkHandlers(State, _peers[uid]).HandleAsync(request).Result;
+        }
+
+        private readonly System.Collections.Generic.Dictionary<ulong, PeerSession> _peers = new System.Collections.Generic.Dictionary<ulong, PeerSession>();
+
+        private class PeerSession : ITalkSession
+        {
+            public byte[] RandomSalt { get { return null; } }
+
+            public Device Device { get; set; }
+
+            public bool IsOpen { get { return true; } }
+        }
+
         public void Stop()
         {
             _mux.Stop();

@@ -9,7 +9,17 @@ using Google.ProtocolBuffers;
 
 namespace CyraTor.Server
 {
-    internal class TalkConnection
+    /// <summary>What a request handler needs of the connection it came on.</summary>
+    internal interface ITalkSession
+    {
+        byte[] RandomSalt { get; }
+
+        Device Device { get; set; }
+
+        bool IsOpen { get; }
+    }
+
+    internal class TalkConnection : ITalkSession
     {
         private readonly TcpClient _client;
         private readonly NetworkStream _stream;

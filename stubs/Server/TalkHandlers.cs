@@ -18,10 +18,10 @@ namespace CyraTor.Server
         public static int PullTimeoutMilliseconds = 20000;
 
         private readonly ServerState _state;
-        private readonly TalkConnection _connection;
+        private readonly ITalkSession _connection;
         private PBBaseMessage _request;
 
-        public TalkHandlers(ServerState state, TalkConnection connection)
+        public TalkHandlers(ServerState state, ITalkSession connection)
         {
             _state = state;
             _connection = connection;

@@ -21,13 +21,16 @@ namespace CyraTor.Tests
     /// <summary>
     /// The server stand-in, started once for the tests that drive the client: mux on port 80 of
     /// this machine (MuxLoadBalancer speaks plain HTTP only there), talk and upload on free ports.
+    /// CYRATOR_TEST_HOST picks another loopback address, so that two test runs can share the machine.
     /// </summary>
     public class ServerFixture : IDisposable
     {
+        public static readonly string Host = Environment.GetEnvironmentVariable("CYRATOR_TEST_HOST") ?? "127.0.0.1";
+
         public ServerFixture()
         {
             Log = new System.IO.StringWriter();
-            Server = new StandInServer("127.0.0.1", 80, 0, 0, Log);
+            Server = new StandInServer(Host, 80, 0, 0, Log);
             Server.Start();
         }
 
@@ -52,11 +55,16 @@ namespace CyraTor.Tests
     /// </summary>
     public class ClientHarness : UnityBootstrapper, IDisposable
     {
-        private readonly string _folder = Path.Combine(Path.GetTempPath(), "CyraTorTests", Guid.NewGuid().ToString("N"));
+        private readonly string _folder;
 
-        public ClientHarness()
+        /// <summary>
+        /// A fresh install; pass the device and folder of an earlier harness to start the same
+        /// install again.
+        /// </summary>
+        public ClientHarness(TestDevice device = null, string folder = null)
         {
-            Device = new TestDevice();
+            _folder = folder ?? Path.Combine(Path.GetTempPath(), "CyraTorTests", Guid.NewGuid().ToString("N"));
+            Device = device ?? new TestDevice();
             Notifications = new TestNotifications();
             Navigation = new TestNavigation();
             Run(true);
@@ -67,6 +75,13 @@ namespace CyraTor.Tests
         public TestNotifications Notifications { get; private set; }
 
         public TestNavigation Navigation { get; private set; }
+
+        public string Folder
+        {
+            get { return _folder; }
+        }
+
+        public bool KeepData { get; set; }
 
         public T Resolve<T>()
         {
@@ -94,6 +109,8 @@ namespace CyraTor.Tests
             RegisterTypeIfMissing(typeof(IConfigurationService), typeof(ConfigurationService), true);
             RegisterTypeIfMissing(typeof(IStorageProvider), typeof(FileSystemStorageProvider), true);
 
+            // One program runs per process; the tests start several in turn.
+            AutoMapper.Mapper.Reset();
             var configurationService = Container.Resolve<ConfigurationService>();
             configurationService.ConfigureContainer(RegisterTypeIfMissing);
             configurationService.ConfigureViewModelLocationProvider();
@@ -104,8 +121,43 @@ namespace CyraTor.Tests
         public async Task<ExecutionResult> ConnectAsync()
         {
             var client = Resolve<CyraTorClient>();
-            var result = await client.InitializeAsync(new MuxEndPoint { Host = "127.0.0.1", Port = 80 });
+            var result = await client.InitializeAsync(new MuxEndPoint { Host = ServerFixture.Host, Port = 80 });
             return result.Success ? await client.ConnectAsync() : result;
+        }
+
+        /// <summary>
+        /// Connects and signs in with the PIN the server printed, then synchronizes as the
+        /// navigation to the main page does.
+        /// </summary>
+        public void SignIn(StandInServer server, string phone)
+        {
+            Assert.True(ConnectAsync().Wait(20000));
+            var client = Resolve<CyraTorClient>();
+            Assert.True(client.GetPinToAuthorizeAsync(new Protocol.Application.GetPinToAuthorizeRequest { PhoneNumber = phone, Locale = "en" }).Result.Success);
+            string pin;
+            lock (server.State.Sync)
+            {
+                pin = server.State.Pins[phone];
+            }
+            Assert.True(client.AuthorizeAsync(new Protocol.Application.AuthorizeRequest(Device) { PhoneNumber = phone, Pin = pin }).Result.Success);
+            Assert.True(Resolve<ActionCenter>().SynchronizeAsync().Result);
+        }
+
+        public string LogText
+        {
+            get
+            {
+                var logger = (TestLogger)Resolve<ILoggerFacade>();
+                lock (logger.Lines)
+                {
+                    return string.Join("\n", logger.Lines);
+                }
+            }
+        }
+
+        public ulong UserId
+        {
+            get { return Resolve<IStorageProvider>().UserId; }
         }
 
         /// <summary>Runs the dispatcher of this thread until the condition holds or ten seconds pass.</summary>
@@ -124,7 +176,7 @@ namespace CyraTor.Tests
         public void Dispose()
         {
             Resolve<CyraTorClient>().DisconnectAsync().Wait(5000);
-            if (Directory.Exists(_folder))
+            if (!KeepData && Directory.Exists(_folder))
             {
                 Directory.Delete(_folder, true);
             }
@@ -224,5 +276,31 @@ namespace CyraTor.Tests
         public List<LanguageModel> SupportedLanguages { get { return new List<LanguageModel>(); } }
         public void PerformFirstRunInitialization() { }
         public void SetAutoRun(bool isEnable) { }
+    }
+}
+
+namespace CyraTor.Tests.Views
+{
+    using System.Windows;
+    using Prism.Mvvm;
+
+    /// <summary>
+    /// Stand-ins for the WPF pages: elements named as the pages, whose view model the program's
+    /// locator finds by that name, as AutoWireViewModel does in the pages' XAML.
+    /// </summary>
+    public abstract class TestPage : FrameworkElement
+    {
+        protected TestPage()
+        {
+            ViewModelLocationProvider.AutoWireViewModelChanged(this, (view, viewModel) => ((FrameworkElement)view).DataContext = viewModel);
+        }
+    }
+
+    public class RegistrationPage : TestPage
+    {
+    }
+
+    public class MainPage : TestPage
+    {
     }
 }

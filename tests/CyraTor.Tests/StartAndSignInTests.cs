@@ -1,7 +1,10 @@
 using System.Linq;
 using CyraTor.Infrastructure;
-using CyraTor.Protocol.Application;
+using CyraTor.Infrastructure.Extensions;
+using CyraTor.Infrastructure.ViewModels;
 using CyraTor.Server;
+using Prism.Regions;
+using Prism.Unity;
 using Xunit;
 
 namespace CyraTor.Tests
@@ -10,40 +13,75 @@ namespace CyraTor.Tests
     public class StartAndSignInTests
     {
         private readonly StandInServer _server;
-        private readonly ServerFixture _fixture;
 
         public StartAndSignInTests(ServerFixture fixture)
         {
             _server = fixture.Server;
-            _fixture = fixture;
+        }
+
+        private static IRegionManager RegisterPages(ClientHarness harness)
+        {
+            harness.Container.RegisterTypeForNavigation<Views.RegistrationPage>();
+            harness.Container.RegisterTypeForNavigation<Views.MainPage>();
+            return harness.Resolve<IRegionManager>();
+        }
+
+        private static object ActiveView(IRegionManager regions)
+        {
+            var view = regions.Regions["MainRegion"].ActiveViews.FirstOrDefault() as System.Windows.FrameworkElement;
+            return view == null ? null : view.DataContext;
         }
 
         [Fact]
-        public void ClientConnectsAndSignsInWithThePinFromTheServer()
+        public void StartConnectsAndOpensRegistrationForANewInstallAndMainOnceSignedIn()
+        {
+            var first = new ClientHarness { KeepData = true };
+            using (first)
+            {
+                Assert.True(first.ConnectAsync().Result.Success);
+                Assert.False(first.Resolve<CyraTorClient>().IsAuthorized);
+                first.SignIn(_server, "+16502530001");
+            }
+
+            // The same install started again signs in from its stored session.
+            using (var again = new ClientHarness(first.Device, first.Folder))
+            {
+                var regions = RegisterPages(again);
+                Assert.True(again.ConnectAsync().Result.Success);
+                var client = again.Resolve<CyraTorClient>();
+                Assert.True(client.IsAuthorized);
+                regions.RequestNavigateEx("MainRegion", client.IsAuthorized ? "Main" : "Registration");
+                ClientHarness.PumpUntil(() => ActiveView(regions) is MainPageViewModel);
+                Assert.IsType<MainPageViewModel>(ActiveView(regions));
+            }
+        }
+
+        [Fact]
+        public void RegistrationSignsInWithThePinAndRefusesAWrongOne()
         {
             using (var harness = new ClientHarness())
             {
-                var connect = harness.ConnectAsync();
-                if (!connect.Wait(20000))
-                {
-                    throw new System.Exception(string.Join("\n", harness.Resolve<Prism.Logging.ILoggerFacade>() is TestLogger l ? l.Lines : new System.Collections.Generic.List<string>()) + "\nSERVER:\n" + _fixture.Log);
-                }
-                var result = connect.Result;
-                Assert.True(result.Success, result.Error.ToString());
-                var client = harness.Resolve<CyraTorClient>();
-                Assert.True(client.IsConnected);
-                Assert.False(client.IsAuthorized);
+                var regions = RegisterPages(harness);
+                Assert.True(harness.ConnectAsync().Result.Success);
+                regions.RequestNavigateEx("MainRegion", "Registration");
+                ClientHarness.PumpUntil(() => ActiveView(regions) is RegistrationPageViewModel);
+                var page = (RegistrationPageViewModel)ActiveView(regions);
 
-                var phone = "+15550001";
-                Assert.True(client.GetPinToAuthorizeAsync(new GetPinToAuthorizeRequest { PhoneNumber = phone, Locale = "en" }).Result.Success);
-                string pin;
-                lock (_server.State.Sync)
-                {
-                    pin = _server.State.Pins[phone];
-                }
-                var signIn = client.AuthorizeAsync(new AuthorizeRequest(harness.Device) { PhoneNumber = phone, Pin = pin }).Result;
-                Assert.True(signIn.Success, signIn.Error.ToString());
-                Assert.True(client.IsAuthorized);
+                page.Model.CountryCode = "US";
+                page.Model.PhoneNumber = "650 253 0002";
+                page.GetPinCommand.Execute(null);
+                ClientHarness.PumpUntil(() => _server.State.Pins.ContainsKey("+16502530002"));
+                var pin = _server.State.Pins["+16502530002"];
+
+                page.Model.Pin = pin == "0000" ? "1111" : "0000";
+                ClientHarness.PumpUntil(() => page.Model.IsError);
+                Assert.True(page.Model.IsError);
+                Assert.False(harness.Resolve<CyraTorClient>().IsAuthorized);
+
+                page.Model.Pin = pin;
+                ClientHarness.PumpUntil(() => ActiveView(regions) is MainPageViewModel);
+                Assert.True(harness.Resolve<CyraTorClient>().IsAuthorized, "unauthorized " + page.Model.IsValidPin + " " + harness.LogText);
+                Assert.True(ActiveView(regions) is MainPageViewModel, "no main " + page.Model.IsValidPin + " " + harness.LogText);
             }
         }
     }

@@ -65,12 +65,12 @@ namespace Prism.Regions
         /// </summary>
         public void Activate(object view)
         {
-            if (!views.Contains(view))
+            if (!views.Any(v => ReferenceEquals(v, view)))
             {
                 throw new ArgumentException("The view is not in region '" + Name + "'.", nameof(view));
             }
 
-            if (activeViews.Contains(view))
+            if (activeViews.Any(v => ReferenceEquals(v, view)))
             {
                 return;
             }
@@ -90,7 +90,8 @@ namespace Prism.Regions
         /// </summary>
         public void Deactivate(object view)
         {
-            if (!activeViews.Remove(view))
+            // Views are compared by reference: a DependencyObject's Equals is not for comparing.
+            if (activeViews.RemoveAll(v => ReferenceEquals(v, view)) == 0)
             {
                 return;
             }
@@ -99,7 +100,7 @@ namespace Prism.Regions
 
             if (!IsKeptAlive(view))
             {
-                views.Remove(view);
+                views.RemoveAll(v => ReferenceEquals(v, view));
             }
         }
 
