@@ -134,7 +134,7 @@ namespace CyraTor.Server
         {
             var uid = _nextUid++;
             var digits = (100000000 + (long)(uid * 7919 % 900000000)).ToString();
-            var user = new User { Uid = uid, PublicId = digits.Substring(0, 3) + "-" + digits.Substring(3, 3) + "-" + digits.Substring(6, 3) };
+            var user = new User { Uid = uid, PublicId = digits };
             user.Contacts.Add(PBAuthorizedContact.CreateBuilder().SetType((uint)PBContactType.Phone_).SetContact(phone).Build());
             Users[uid] = user;
             return user;

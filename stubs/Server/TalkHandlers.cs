@@ -260,8 +260,10 @@ namespace CyraTor.Server
                     return SendMessage(PBSendMessageRequest.ParseFrom(body));
                 case PBMessageType.ReadMessageRequest:
                     {
+                        // The client names itself, the reader, in Authors; the receipt goes to the
+                        // other side of the chat.
                         var request = PBReadMessageRequest.ParseFrom(body);
-                        foreach (var author in request.AuthorsList.Where(a => a != User.Uid).Distinct())
+                        foreach (var author in Recipients(request.DestId, request.IsPrivate) ?? new List<ulong>())
                         {
                             _state.Notify(author, PBMessageType.MessageReadNotify, PBMessageReadNotify.CreateBuilder()
                                 .SetDest(request.IsPrivate ? User.Uid : request.DestId).SetIsPrivate(request.IsPrivate)

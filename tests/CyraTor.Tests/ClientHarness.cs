@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Threading;
 using CyraTor.Data.Providers;
@@ -198,11 +199,20 @@ namespace CyraTor.Tests
 
     public class TestNavigation : INavigationService
     {
-        public readonly List<KeyValuePair<string, NavigationParameters>> Requests = new List<KeyValuePair<string, NavigationParameters>>();
+        private readonly List<KeyValuePair<string, NavigationParameters>> _requests = new List<KeyValuePair<string, NavigationParameters>>();
+
+        /// <summary>The navigations so far; the program may navigate from any thread.</summary>
+        public List<KeyValuePair<string, NavigationParameters>> Requests
+        {
+            get { lock (_requests) { return _requests.ToList(); } }
+        }
 
         public void Navigate(string pageToken, NavigationParameters parameters = null)
         {
-            Requests.Add(new KeyValuePair<string, NavigationParameters>(pageToken, parameters));
+            lock (_requests)
+            {
+                _requests.Add(new KeyValuePair<string, NavigationParameters>(pageToken, parameters));
+            }
         }
 
         public void Navigate(string regionName, string pageToken, NavigationParameters parameters = null)
@@ -217,18 +227,27 @@ namespace CyraTor.Tests
 
     public class TestNotifications : INotificationService
     {
-        public readonly List<string> Shown = new List<string>();
+        private readonly List<string> _shown = new List<string>();
 
         public NotificationResult Answer = NotificationResult.Yes;
 
+        /// <summary>The notifications so far; the program may show them from any thread.</summary>
+        public List<string> Shown
+        {
+            get { lock (_shown) { return _shown.ToList(); } }
+        }
+
         public void ShowNotification(NotificationSubType type, string message)
         {
-            Shown.Add(message);
+            lock (_shown)
+            {
+                _shown.Add(message);
+            }
         }
 
         public NotificationResult ShowNotification(string message, NotificationButtons buttons = NotificationButtons.OK, string caption = null, string style = null)
         {
-            Shown.Add(message);
+            ShowNotification(NotificationSubType.Information, message);
             return Answer;
         }
     }

@@ -65,11 +65,26 @@ namespace CyraTor
             return Task.WhenAll(tasks);
         }
 
-        public static async Task RunOnUIAsync(Action action)
+        public static Task RunOnUIAsync(Action action)
         {
             // Queues the action on the WPF dispatcher; the task finishes when the action has run
-            // on the UI thread.
-            await Application.Current.Dispatcher.BeginInvoke(action);
+            // on the UI thread. The completion is signalled by the action itself, and the overload
+            // with a priority is used, because Mono's WindowsBase lacks the others and the
+            // DispatcherOperation awaiter.
+            var done = new TaskCompletionSource<bool>();
+            Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Normal, new Action(() =>
+            {
+                try
+                {
+                    action();
+                    done.SetResult(true);
+                }
+                catch (Exception ex)
+                {
+                    done.SetException(ex);
+                }
+            }));
+            return done.Task;
         }
     }
 }

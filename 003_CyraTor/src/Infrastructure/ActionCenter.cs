@@ -1277,6 +1277,12 @@ namespace CyraTor.Infrastructure
             if (dialog == null)
             {
                 var dialogBuilder = new ATDialog.Builder { Did = dialogId };
+                // A chat being created (901-903) starts as a draft group holding the user alone.
+                if (dialogId.IsSystemCreated())
+                {
+                    dialogBuilder.Group = new PBGroup.Builder { Gid = dialogId, Creator = Storage.UserId, Ctime = CTime.CTNow, EncryptionStamp = ByteString.Empty,
+                        StatusTrackingEnabled = false, Members = new PBGroupMembers.Builder().AddMember(Storage.UserId).Build() }.Build();
+                }
                 dialog = dialogBuilder.Build();
                 Storage.DialogRepository.AddDialog(dialog);
             }
@@ -1689,7 +1695,7 @@ namespace CyraTor.Infrastructure
                 {
                     Mid = baseMessage.Mid,
                     Message = baseMessage,
-                    Status = ATMessage.Types.ATMessageStatus.Received,
+                    Status = ATMessage.Types.ATMessageStatus.Sent,
                 }.Build();
                 Storage.AddMessage(message.DialogId(Storage.UserId), message);
                 if (isNew)

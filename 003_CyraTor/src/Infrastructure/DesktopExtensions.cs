@@ -30,7 +30,17 @@ namespace CyraTor.Infrastructure
             }
         }
 
+        /// <summary>
+        /// The decoded image, frozen so that any thread may show it.
+        /// </summary>
         public static ImageSource AsImageSource(this byte[] data)
+        {
+            var image = Decode(data);
+            image.Freeze();
+            return image;
+        }
+
+        private static BitmapImage Decode(byte[] data)
         {
             var image = new BitmapImage();
             using (var stream = new MemoryStream(data))
@@ -40,7 +50,6 @@ namespace CyraTor.Infrastructure
                 image.StreamSource = stream;
                 image.EndInit();
             }
-            image.Freeze();
             return image;
         }
 
@@ -60,7 +69,7 @@ namespace CyraTor.Infrastructure
             using (var stream = new MemoryStream())
             {
                 bitmap.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
-                return new WriteableBitmap((BitmapSource)stream.ToArray().AsImageSource());
+                return new WriteableBitmap(Decode(stream.ToArray()));
             }
         }
     }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
+using CyraTor.Extensions;
 using CyraTor.Protocol.Application;
 
 namespace CyraTor.Data.Repositories
@@ -41,9 +42,12 @@ namespace CyraTor.Data.Repositories
             Delete(dialog);
         }
 
+        /// <summary>
+        /// Drafts of chats being created (901-903) are not listed among the chats.
+        /// </summary>
         public IEnumerable<ATDialog> GetDialogList()
         {
-            return GetAll();
+            return GetAll().Where(d => !d.Did.IsSystemCreated());
         }
 
         public PBProfile GetContact(string id)

@@ -43,12 +43,10 @@ namespace CyraTor.Infrastructure.Services
             {
                 ms.Position = 0;
                 Image image = Image.FromStream(ms);
-                // For a 4000x3000 image the side becomes 1500 and offsetX is 500, so the crop is
-                // not centred once the side is capped.
-                int size = Math.Min(image.Width, image.Height);
-
-                if (size > 1500)
-                    size = 1500;
+                // The centred square of the short side is cropped and scaled down to at most 1500
+                // pixels: a 4000x3000 image gives its middle 3000x3000 at 1500x1500.
+                int side = Math.Min(image.Width, image.Height);
+                int size = Math.Min(side, 1500);
 
                 //start at the top-left corner of the source image
                 int offsetX = 0;
@@ -65,7 +63,7 @@ namespace CyraTor.Infrastructure.Services
                 }
 
                 Rectangle destRect = new Rectangle(0, 0, size, size);
-                Rectangle cropRect = new Rectangle(offsetX, offsetY, size, size);
+                Rectangle cropRect = new Rectangle(offsetX, offsetY, side, side);
                 destImage = new Bitmap(size, size);
                 using (Graphics g = Graphics.FromImage(destImage))
                 {

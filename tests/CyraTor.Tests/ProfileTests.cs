@@ -1,0 +1,127 @@
+using System.Collections.Generic;
+using System.Linq;
+using CyraTor.Data.Providers;
+using CyraTor.Infrastructure;
+using CyraTor.Infrastructure.Events;
+using CyraTor.Infrastructure.ViewModels;
+using CyraTor.Protocol.Application;
+using CyraTor.Server;
+using Prism.Events;
+using Xunit;
+
+namespace CyraTor.Tests
+{
+    /// <summary>Job 13: the user profile page, for the own profile and for another user.</summary>
+    [Collection("Client")]
+    public class ProfileTests
+    {
+        private readonly StandInServer _server;
+
+        public ProfileTests(ServerFixture fixture)
+        {
+            _server = fixture.Server;
+        }
+
+        /// <summary>Signs in a user whose contact list on the server already holds the given peers.</summary>
+        private ClientHarness SignInWithContacts(string phone, params ulong[] contacts)
+        {
+            var uid = _server.CreateUser(phone, "Own", "User");
+            foreach (var contact in contacts)
+            {
+                _server.RequestAs(uid, PBMessageType.AddUserToListRequest, PBAddUserToListRequest.CreateBuilder()
+                    .SetLid((int)PBUserListId.Contacts).SetUid(contact).Build());
+            }
+            var harness = new ClientHarness();
+            harness.SignIn(_server, phone);
+            return harness;
+        }
+
+        private List<ulong> ServerList(ulong uid, PBUserListId list)
+        {
+            lock (_server.State.Sync)
+            {
+                return _server.State.FindUser(uid).List(list).ToList();
+            }
+        }
+
+        [Fact]
+        public void OwnProfileSavesEditedNameAndStatus()
+        {
+            using (var harness = SignInWithContacts("+16502531300"))
+            {
+                var page = harness.Resolve<ProfilePageViewModel>();
+                page.Initialize(harness.UserId);
+                Assert.True(page.IsUserProfile);
+
+                page.EditCommand.Execute(null);
+                page.Model.ContactFirstName = "Renamed";
+                page.Model.ContactStatus = "Out for lunch";
+                page.SaveCommand.Execute(true);
+                var settings = harness.Resolve<IStorageProvider>().SettingsRepository;
+                ClientHarness.PumpUntil(() => settings.GetSettings<PBProfile, PBProfile.Builder>().Status == "Out for lunch");
+
+                var stored = settings.GetSettings<PBProfile, PBProfile.Builder>();
+                Assert.Equal("Renamed", stored.GlobalFullName.FirstName);
+                Assert.Equal("Out for lunch", stored.Status);
+                var user = _server.State.FindUser(harness.UserId);
+                Assert.Equal("Renamed", user.FullName.FirstName);
+                Assert.Equal("User", user.FullName.LastName);
+                Assert.Equal("Out for lunch", user.Status);
+                Assert.False(page.IsInEditMode);
+            }
+        }
+
+        [Fact]
+        public void AppUserIsAddedToContactsAndDeletedAgain()
+        {
+            var gina = _server.CreateUser("+16502531311", "Gina", "Hart");
+            using (var harness = SignInWithContacts("+16502531310"))
+            {
+                var deleted = new List<ulong>();
+                harness.Resolve<IEventAggregator>().GetEvent<DialogDeletedEvent>().Subscribe(e => deleted.Add(e.DialogId));
+                var found = harness.Resolve<ActionCenter>().SearchUserAsync(_server.State.FindUser(gina).PublicId).Result;
+                var page = harness.Resolve<ProfilePageViewModel>();
+                page.Initialize(found.Result);
+                Assert.True(page.IsAppUser);
+
+                page.AddUserContactCommand.Execute(null);
+                ClientHarness.PumpUntil(() => page.IsInContactList);
+                Assert.True(page.IsInContactList);
+                Assert.Contains(gina, ServerList(harness.UserId, PBUserListId.Contacts));
+                Assert.Contains(gina, harness.Resolve<IStorageProvider>().GetUserList(PBUserListId.Contacts));
+
+                page.DeleteUserContactCommand.Execute(null);
+                ClientHarness.PumpUntil(() => deleted.Any());
+                Assert.Equal(new[] { gina }, deleted);
+                Assert.False(page.IsInContactList);
+                Assert.DoesNotContain(gina, ServerList(harness.UserId, PBUserListId.Contacts));
+                Assert.Contains(gina, ServerList(harness.UserId, PBUserListId.Deleted));
+            }
+        }
+
+        [Fact]
+        public void ContactIsBlockedAfterConfirmationAndUnblocked()
+        {
+            var hank = _server.CreateUser("+16502531321", "Hank", "Ito");
+            using (var harness = SignInWithContacts("+16502531320", hank))
+            {
+                var page = harness.Resolve<ProfilePageViewModel>();
+                page.Initialize(hank);
+                Assert.True(page.IsInContactList);
+                Assert.False(page.Model.IsBlocked);
+
+                page.BlockUserContactCommand.Execute(null);
+                ClientHarness.PumpUntil(() => page.Model.IsBlocked);
+                Assert.Single(harness.Notifications.Shown);
+                Assert.Contains(hank, ServerList(harness.UserId, PBUserListId.Blocked));
+                Assert.Contains(hank, harness.Resolve<IStorageProvider>().GetUserList(PBUserListId.Blocked));
+                Assert.Equal(Infrastructure.Resources.AppResources.ProfileButtonUnblockUser, page.BlockUserButtonText);
+
+                page.BlockUserContactCommand.Execute(null);
+                ClientHarness.PumpUntil(() => !page.Model.IsBlocked);
+                Assert.DoesNotContain(hank, ServerList(harness.UserId, PBUserListId.Blocked));
+                Assert.DoesNotContain(hank, harness.Resolve<IStorageProvider>().GetUserList(PBUserListId.Blocked));
+            }
+        }
+    }
+}
