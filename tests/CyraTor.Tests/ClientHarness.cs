@@ -128,10 +128,17 @@ namespace CyraTor.Tests
 
         /// <summary>
         /// Connects and signs in with the PIN the server printed, then synchronizes as the
-        /// navigation to the main page does.
+        /// navigation to the main page does. The user ("Own User") is made on the server first,
+        /// with the contacts given in its contact list, so the synchronization brings them.
         /// </summary>
-        public void SignIn(StandInServer server, string phone)
+        public void SignIn(StandInServer server, string phone, params ulong[] contacts)
         {
+            lock (server.State.Sync)
+            {
+                var user = server.State.UserByPhone(phone) ?? server.State.NewUser(phone);
+                user.FullName = Protocol.Application.PBUserFullName.CreateBuilder().SetFirstName("Own").SetLastName("User").SetCompanyName("").Build();
+                user.List(Protocol.Application.PBUserListId.Contacts).AddRange(contacts);
+            }
             Assert.True(ConnectAsync().Wait(20000));
             var client = Resolve<CyraTorClient>();
             Assert.True(client.GetPinToAuthorizeAsync(new Protocol.Application.GetPinToAuthorizeRequest { PhoneNumber = phone, Locale = "en" }).Result.Success);

@@ -34,17 +34,6 @@ namespace CyraTor.Tests
         }
 
         /// <summary>Signs in and adds the peers to the contacts, as a profile page does.</summary>
-        internal static void SignInWithContacts(ClientHarness harness, StandInServer server, string phone, params ulong[] peers)
-        {
-            harness.SignIn(server, phone);
-            var actionCenter = harness.Resolve<ActionCenter>();
-            foreach (var peer in peers)
-            {
-                Assert.NotNull(actionCenter.GetUserProfileAsync(peer).Result);
-                Assert.True(actionCenter.AddUserToListAsync(PBUserListId.Contacts, peer, Guid.Empty).Result.Success);
-            }
-        }
-
         internal static void Open(DialogDependentViewModel<DialogModel> page, ulong dialogId)
         {
             page.OnNavigatedTo(new NavigationContext(null, new NavigationParameters { { "DialogId", dialogId } }));
@@ -71,7 +60,7 @@ namespace CyraTor.Tests
             var peer = _server.CreateUser("+16502557001", "Dana", "Peer");
             using (var harness = new ClientHarness())
             {
-                SignInWithContacts(harness, _server, "+16502557000", peer);
+                harness.SignIn(_server, "+16502557000", peer);
                 var actionCenter = harness.Resolve<ActionCenter>();
                 var storage = harness.Resolve<IStorageProvider>();
                 Assert.NotNull(actionCenter.SendMessage(peer, "see you at noon").Result);
@@ -121,7 +110,7 @@ namespace CyraTor.Tests
             var second = _server.CreateUser("+16502557012", "Finn", "Second");
             using (var harness = new ClientHarness())
             {
-                SignInWithContacts(harness, _server, "+16502557010", first, second);
+                harness.SignIn(_server, "+16502557010", first, second);
                 var selected = Collect(harness, e => e.GetEvent<DialogSelectedEvent>());
                 var create = harness.Resolve<CreateDialogPageViewModel>();
                 var input = harness.Resolve<InputMessagePageViewModel>();
@@ -156,7 +145,7 @@ namespace CyraTor.Tests
             var peer = _server.CreateUser("+16502557021", "Gil", "Peer");
             using (var harness = new ClientHarness())
             {
-                SignInWithContacts(harness, _server, "+16502557020", peer);
+                harness.SignIn(_server, "+16502557020", peer);
                 var me = harness.UserId;
                 var storage = harness.Resolve<IStorageProvider>();
                 var notifications = harness.Resolve<NotificationCenter>();
@@ -206,7 +195,7 @@ namespace CyraTor.Tests
             var peer = _server.CreateUser("+16502557031", "Jo", "Peer");
             using (var harness = new ClientHarness())
             {
-                SignInWithContacts(harness, _server, "+16502557030", peer);
+                harness.SignIn(_server, "+16502557030", peer);
                 var storage = harness.Resolve<IStorageProvider>();
                 var pair = ServerState.PairKey(harness.UserId, peer);
                 Func<ByteString> serverStamp = () => { lock (_server.State.Sync) { ByteString s; return _server.State.PairStamps.TryGetValue(pair, out s) ? s : null; } };
@@ -230,7 +219,7 @@ namespace CyraTor.Tests
             var second = _server.CreateUser("+16502557042", "Lou", "Second");
             using (var harness = new ClientHarness())
             {
-                SignInWithContacts(harness, _server, "+16502557040", first, second);
+                harness.SignIn(_server, "+16502557040", first, second);
                 var storage = harness.Resolve<IStorageProvider>();
                 var actionCenter = harness.Resolve<ActionCenter>();
                 var draft = actionCenter.GetDialog(901ul);

@@ -39,7 +39,7 @@ namespace CyraTor.Tests
             var peer = _server.CreateUser("+16502557101", "Hal", "Peer");
             using (var harness = new ClientHarness())
             {
-                DialogTests.SignInWithContacts(harness, _server, "+16502557100", peer);
+                harness.SignIn(_server, "+16502557100", peer);
                 var storage = harness.Resolve<IStorageProvider>();
                 var events = harness.Resolve<IEventAggregator>();
                 var messages = Collect(harness, events.GetEvent<NewMessageEvent>());
@@ -70,7 +70,7 @@ namespace CyraTor.Tests
             var peer = _server.CreateUser("+16502557111", "Ida", "Peer");
             using (var harness = new ClientHarness())
             {
-                DialogTests.SignInWithContacts(harness, _server, "+16502557110", peer);
+                harness.SignIn(_server, "+16502557110", peer);
                 _server.RequestAs(peer, PBMessageType.AddUserToListRequest, PBAddUserToListRequest.CreateBuilder().SetLid((int)PBUserListId.Contacts).SetUid(harness.UserId).Build());
                 var storage = harness.Resolve<IStorageProvider>();
                 var events = harness.Resolve<IEventAggregator>();

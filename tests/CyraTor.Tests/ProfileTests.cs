@@ -22,17 +22,10 @@ namespace CyraTor.Tests
             _server = fixture.Server;
         }
 
-        /// <summary>Signs in a user whose contact list on the server already holds the given peers.</summary>
         private ClientHarness SignInWithContacts(string phone, params ulong[] contacts)
         {
-            var uid = _server.CreateUser(phone, "Own", "User");
-            foreach (var contact in contacts)
-            {
-                _server.RequestAs(uid, PBMessageType.AddUserToListRequest, PBAddUserToListRequest.CreateBuilder()
-                    .SetLid((int)PBUserListId.Contacts).SetUid(contact).Build());
-            }
             var harness = new ClientHarness();
-            harness.SignIn(_server, phone);
+            harness.SignIn(_server, phone, contacts);
             return harness;
         }
 
