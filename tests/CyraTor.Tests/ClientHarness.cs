@@ -183,7 +183,11 @@ namespace CyraTor.Tests
 
         public void Dispose()
         {
-            Resolve<CyraTorClient>().DisconnectAsync().Wait(5000);
+            var client = Resolve<CyraTorClient>();
+            if (client.IsInitialized)
+            {
+                client.DisconnectAsync().Wait(5000);
+            }
             if (!KeepData && Directory.Exists(_folder))
             {
                 Directory.Delete(_folder, true);
