@@ -1,5 +1,6 @@
 // Stand-in for the messaging server: its static ATLS key pair and the certificate chain that carries it.
 using System.Linq;
+using CyraTor.Extensions;
 using CyraTor.Protocol.Application;
 using CyraTor.Protocol.Security;
 using CyraTor.Protocol.Transport;
@@ -18,7 +19,7 @@ namespace CyraTor.Server
         /// <summary>
         /// The key of the root certificate built into the client (Transport/AtlsClient.cs).
         /// </summary>
-        private static readonly byte[] RootKey = ByteStringFromHex("0b3d517642598b2dd88f49049c8b2ab27d3cbc3151fd8e0c7d1550a293d726f4");
+        private static readonly byte[] RootKey = "0b3d517642598b2dd88f49049c8b2ab27d3cbc3151fd8e0c7d1550a293d726f4".GetHexBytes();
 
         private readonly SecureRandom _random = new SecureRandom();
 
@@ -59,11 +60,6 @@ namespace CyraTor.Server
             {
                 return SecureRandom.GetNextBytes(_random, count);
             }
-        }
-
-        private static byte[] ByteStringFromHex(string hex)
-        {
-            return Enumerable.Range(0, hex.Length / 2).Select(i => System.Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
         }
     }
 }
