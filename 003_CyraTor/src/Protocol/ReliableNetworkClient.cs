@@ -203,6 +203,12 @@ namespace CyraTor.Protocol
             }
             concatenatedBytes.AddRange(data);
 
+            // A length prefix split across chunks is kept until its last byte (high bit clear) arrives.
+            if (!concatenatedBytes.Take(5).Any(b => b < 0x80))
+            {
+                _buffer = concatenatedBytes;
+                return;
+            }
             var reader = CodedInputStream.CreateInstance(concatenatedBytes.ToArray());
             uint operationLength = reader.ReadRawVarint32();
             // The size of the prefix itself; for example a length of 300 takes a two-byte prefix,
