@@ -151,6 +151,14 @@ namespace CyraTor.Tests
             Assert.True(Resolve<ActionCenter>().SynchronizeAsync().Result);
         }
 
+        /// <summary>A fresh install, signed in as SignIn does.</summary>
+        public static ClientHarness SignedIn(StandInServer server, string phone, params ulong[] contacts)
+        {
+            var harness = new ClientHarness();
+            harness.SignIn(server, phone, contacts);
+            return harness;
+        }
+
         public string LogText
         {
             get

@@ -24,13 +24,6 @@ namespace CyraTor.Tests
             _server = fixture.Server;
         }
 
-        private ClientHarness SignInWithContacts(string phone, params ulong[] contacts)
-        {
-            var harness = new ClientHarness();
-            harness.SignIn(_server, phone, contacts);
-            return harness;
-        }
-
         private static ATUserSettings UserSettings(ClientHarness harness)
         {
             return harness.Resolve<IStorageProvider>().SettingsRepository.GetSettings<ATUserSettings, ATUserSettings.Builder>();
@@ -49,7 +42,7 @@ namespace CyraTor.Tests
         {
             var anna = _server.CreateUser("+16502531101", "Anna", "Zorn");
             var boris = _server.CreateUser("+16502531102", "Boris", "Adler");
-            using (var harness = SignInWithContacts("+16502531100", anna, boris))
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531100", anna, boris))
             {
                 var contacts = harness.Resolve<ContactsPageViewModel>();
                 var menu = harness.Resolve<NavigationPageViewModel>();
@@ -72,7 +65,7 @@ namespace CyraTor.Tests
         [Fact]
         public void LogoutAsksAndReturnsToRegistration()
         {
-            using (var harness = SignInWithContacts("+16502531110"))
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531110"))
             {
                 harness.Container.RegisterTypeForNavigation<Views.RegistrationPage>();
                 var regions = harness.Resolve<IRegionManager>();
@@ -98,7 +91,7 @@ namespace CyraTor.Tests
         [Fact]
         public void TabSwitchPublishesShowViewAndTheMainPageFollows()
         {
-            using (var harness = SignInWithContacts("+16502531120"))
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531120"))
             {
                 var main = harness.Resolve<MainPageViewModel>();
                 var shown = new List<ViewTypes>();
@@ -123,7 +116,7 @@ namespace CyraTor.Tests
             var carla = _server.CreateUser("+16502531131", "Carla", "Berg");
             var dmitri = _server.CreateUser("+16502531132", "Dmitri", "Olsen");
             var stranger = _server.CreateUser("+16502531133", "Eve", "Stranger");
-            using (var harness = SignInWithContacts("+16502531130", carla, dmitri))
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531130", carla, dmitri))
             {
                 // A chat partner outside the contact list is stored as a dialog but not listed.
                 Assert.True(harness.Resolve<ActionCenter>().UpdateDialogProfileAsync(
@@ -149,7 +142,7 @@ namespace CyraTor.Tests
         public void AddContactByPublicIdFindsTheUserAndOpensTheProfile()
         {
             var frank = _server.CreateUser("+16502531141", "Frank", "Meyer");
-            using (var harness = SignInWithContacts("+16502531140"))
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531140"))
             {
                 var page = harness.Resolve<AddContactPageViewModel>();
                 page.CyraTorId = ServerUser(frank).PublicId;
@@ -168,7 +161,7 @@ namespace CyraTor.Tests
         [Fact]
         public void AddContactReportsAnUnknownPublicId()
         {
-            using (var harness = SignInWithContacts("+16502531150"))
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531150"))
             {
                 var page = harness.Resolve<AddContactPageViewModel>();
                 page.CyraTorId = "000000000";
@@ -185,7 +178,7 @@ namespace CyraTor.Tests
         [Fact]
         public void AddPhoneSendsAPinAndConfirmsTheNumber()
         {
-            using (var harness = SignInWithContacts("+16502531160"))
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531160"))
             {
                 var updates = new List<UserContactsUpdatedEventArgs>();
                 harness.Resolve<IEventAggregator>().GetEvent<UserContactsUpdatedEvent>().Subscribe(updates.Add);
@@ -211,7 +204,7 @@ namespace CyraTor.Tests
         [Fact]
         public void AddEmailRefusesAWrongPinAndConfirmsTheRightOne()
         {
-            using (var harness = SignInWithContacts("+16502531170"))
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531170"))
             {
                 var updates = new List<UserContactsUpdatedEventArgs>();
                 harness.Resolve<IEventAggregator>().GetEvent<UserContactsUpdatedEvent>().Subscribe(updates.Add);

@@ -22,13 +22,6 @@ namespace CyraTor.Tests
             _server = fixture.Server;
         }
 
-        private ClientHarness SignInWithContacts(string phone, params ulong[] contacts)
-        {
-            var harness = new ClientHarness();
-            harness.SignIn(_server, phone, contacts);
-            return harness;
-        }
-
         private List<ulong> ServerList(ulong uid, PBUserListId list)
         {
             lock (_server.State.Sync)
@@ -40,7 +33,7 @@ namespace CyraTor.Tests
         [Fact]
         public void OwnProfileSavesEditedNameAndStatus()
         {
-            using (var harness = SignInWithContacts("+16502531300"))
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531300"))
             {
                 var page = harness.Resolve<ProfilePageViewModel>();
                 page.Initialize(harness.UserId);
@@ -68,7 +61,7 @@ namespace CyraTor.Tests
         public void AppUserIsAddedToContactsAndDeletedAgain()
         {
             var gina = _server.CreateUser("+16502531311", "Gina", "Hart");
-            using (var harness = SignInWithContacts("+16502531310"))
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531310"))
             {
                 var deleted = new List<ulong>();
                 harness.Resolve<IEventAggregator>().GetEvent<DialogDeletedEvent>().Subscribe(e => deleted.Add(e.DialogId));
@@ -96,7 +89,7 @@ namespace CyraTor.Tests
         public void ContactIsBlockedAfterConfirmationAndUnblocked()
         {
             var hank = _server.CreateUser("+16502531321", "Hank", "Ito");
-            using (var harness = SignInWithContacts("+16502531320", hank))
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531320", hank))
             {
                 var page = harness.Resolve<ProfilePageViewModel>();
                 page.Initialize(hank);
