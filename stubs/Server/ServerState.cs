@@ -74,15 +74,26 @@ namespace CyraTor.Server
         public const int ConfigVersion = 1;
         public const int PinLength = 4;
 
+        /// <summary>Three wrong PINs in a row ban the contact's PINs for this long.</summary>
+        public const int WrongPinsBeforeBan = 3;
+        public const int PinBanMilliseconds = 60000;
+
+        /// <summary>The support contact that Help's support chat opens, in every new user's contact list.</summary>
+        public const ulong SupportUid = 911;
+
         private readonly TextWriter _console;
         private readonly Random _random = new Random();
-        private ulong _nextUid = 1001, _nextDeviceId = 1, _nextMid = 1, _nextGid = 50001, _nextNid = 1;
+        // Message ids start far above the ids a client gives its own system notices (1, 2, ...),
+        // which it stores in the same chats.
+        private ulong _nextUid = 1001, _nextDeviceId = 1, _nextMid = 1000000001, _nextGid = 50001, _nextNid = 1;
 
         public readonly object Sync = new object();
         public readonly Dictionary<ulong, User> Users = new Dictionary<ulong, User>();
         public readonly Dictionary<ulong, Device> Devices = new Dictionary<ulong, Device>();
         public readonly Dictionary<ulong, Group> Groups = new Dictionary<ulong, Group>();
         public readonly Dictionary<string, string> Pins = new Dictionary<string, string>();
+        public readonly Dictionary<string, int> WrongPins = new Dictionary<string, int>();
+        public readonly Dictionary<string, DateTime> PinBans = new Dictionary<string, DateTime>();
         public readonly Dictionary<string, ByteString> PairStamps = new Dictionary<string, ByteString>();
         public readonly Dictionary<string, List<ulong>> PairEntered = new Dictionary<string, List<ulong>>();
         public readonly Dictionary<string, byte[]> UploadTokens = new Dictionary<string, byte[]>();
@@ -92,6 +103,9 @@ namespace CyraTor.Server
         public ServerState(TextWriter console)
         {
             _console = console;
+            var support = new User { Uid = SupportUid, PublicId = "100000911" };
+            support.FullName = PBUserFullName.CreateBuilder().SetFirstName("Support").SetLastName("").SetCompanyName("").Build();
+            Users[SupportUid] = support;
         }
 
         public string FileBaseUrl { get; set; }
@@ -136,6 +150,7 @@ namespace CyraTor.Server
             var digits = (100000000 + (long)(uid * 7919 % 900000000)).ToString();
             var user = new User { Uid = uid, PublicId = digits };
             user.Contacts.Add(PBAuthorizedContact.CreateBuilder().SetType((uint)PBContactType.Phone_).SetContact(phone).Build());
+            user.List(PBUserListId.Contacts).Add(SupportUid);
             Users[uid] = user;
             return user;
         }

@@ -35,6 +35,14 @@ namespace CyraTor.Server
 
         public ServerState State { get; private set; }
 
+        /// <summary>
+        /// The installer published at /update as UpdateVersion (its AppId is the file's name); with
+        /// none, /update answers 404 (no update).
+        /// </summary>
+        public string UpdateFile { get; set; }
+
+        public string UpdateVersion { get; set; }
+
         internal ServerKeys Keys { get; private set; }
 
         public void Start()
@@ -120,7 +128,7 @@ namespace CyraTor.Server
 
         /// <summary>
         /// GET / answers the server list as MuxLoadBalancer parses it; GET /files/&lt;id&gt; an
-        /// uploaded file.
+        /// uploaded file; GET /update the published version, GET /update/&lt;AppId&gt; its installer.
         /// </summary>
         private async Task ServeHttpAsync(TcpClient client)
         {
@@ -147,6 +155,20 @@ namespace CyraTor.Server
                 }
                 else if (path.StartsWith("/files/") && (body = State.GetFile(path.Substring(7))) != null)
                 {
+                    type = "application/octet-stream";
+                }
+                else if (path == "/update" && UpdateFile != null)
+                {
+                    body = Encoding.UTF8.GetBytes(new JObject
+                    {
+                        ["Version"] = UpdateVersion,
+                        ["AppId"] = Path.GetFileName(UpdateFile),
+                        ["Appsize"] = new FileInfo(UpdateFile).Length,
+                    }.ToString());
+                }
+                else if (UpdateFile != null && Uri.UnescapeDataString(path) == "/update/" + Path.GetFileName(UpdateFile))
+                {
+                    body = File.ReadAllBytes(UpdateFile);
                     type = "application/octet-stream";
                 }
                 else

@@ -222,13 +222,11 @@ namespace CyraTor.Server
                 case PBMessageType.AddConfirmedContactRequest:
                     {
                         var request = PBAddConfirmedContactRequest.ParseFrom(body);
-                        string pin;
-                        var key = request.Type + ":" + request.Contact;
-                        if (!_state.Pins.TryGetValue(key, out pin) || pin != request.Pin)
+                        var refused = CheckPin(request.Type + ":" + request.Contact, request.Pin);
+                        if (refused != null)
                         {
-                            return Error(ErrorTypes.IncorrectPin, BanInfo().ToByteString());
+                            return refused;
                         }
-                        _state.Pins.Remove(key);
                         if (_state.Users.Values.Any(u => !u.IsDeleted && u.Contacts.Any(c => c.Type == request.Type && c.Contact == request.Contact)))
                         {
                             return Error(ErrorTypes.ContactExists);
@@ -297,6 +295,11 @@ namespace CyraTor.Server
                         var request = PBCreateGroupRequest.ParseFrom(body);
                         var group = new Group { Gid = _state.NextGid(), Creator = User.Uid, Ctime = CTime.CTNow, EncryptionStamp = request.EncryptionStamp };
                         group.Members.Add(User.Uid);
+                        if (!request.EncryptionStamp.IsEmptyOrZero())
+                        {
+                            // The creator of an encrypted group has entered its key.
+                            group.EnteredMembers.Add(User.Uid);
+                        }
                         group.Members.AddRange(request.MemberList.Where(m => m != User.Uid && _state.FindUser(m) != null).Distinct());
                         _state.Groups[group.Gid] = group;
                         var profile = _state.GroupProfile(group);
@@ -441,12 +444,11 @@ namespace CyraTor.Server
 
         private PBBaseMessage Authorize(PBAuthorizeRequest request)
         {
-            string pin;
-            if (!_state.Pins.TryGetValue(request.PhoneNumber, out pin) || pin != request.Pin)
+            var refused = CheckPin(request.PhoneNumber, request.Pin);
+            if (refused != null)
             {
-                return Error(ErrorTypes.IncorrectPin, BanInfo().ToByteString());
+                return refused;
             }
-            _state.Pins.Remove(request.PhoneNumber);
 
             var user = _state.UserByPhone(request.PhoneNumber);
             var isNew = user == null;
@@ -537,8 +539,11 @@ namespace CyraTor.Server
                     }
                 }
 
+                // LastPushedNid is the last notification pushed in this answer: the client moves its
+                // cursor there first, so a notification whose handler fails is not pulled again.
                 return Reply(PBMessageType.PullNotificationsResponse, PBPullNotificationsResponse.CreateBuilder()
-                    .AddRangeNotify(pending).SetLastPushedNid(device.AcknowledgedNid).SetLastSeenNid(device.AcknowledgedNid)
+                    .AddRangeNotify(pending).SetLastPushedNid(pending.Count == 0 ? device.AcknowledgedNid : pending.Max(n => n.Id))
+                    .SetLastSeenNid(device.AcknowledgedNid)
                     .SetPushNotificationsTimeout((ulong)PullTimeoutMilliseconds).Build());
             }
         }
@@ -613,7 +618,8 @@ namespace CyraTor.Server
                 }
                 var key = ServerState.PairKey(User.Uid, other.Uid);
                 _state.PairStamps[key] = request.EncryptionStamp;
-                _state.PairEntered[key] = new List<ulong> { User.Uid };
+                // With the zero stamp (off), nobody has entered a key.
+                _state.PairEntered[key] = request.EncryptionStamp.IsEmptyOrZero() ? new List<ulong>() : new List<ulong> { User.Uid };
                 _state.Notify(other.Uid, PBMessageType.UserProfileUpdatedNotify, PBUserProfileUpdatedNotify.CreateBuilder()
                     .SetUser(_state.Profile(User, other.Uid)).SetAuthor(User.Uid).Build());
                 return Ok();
@@ -722,9 +728,40 @@ namespace CyraTor.Server
             return new string((text ?? string.Empty).Where(char.IsDigit).ToArray());
         }
 
-        private static PBPinBanInfo BanInfo()
+        private static PBPinBanInfo BanInfo(ulong confirmTimeout = 0)
         {
-            return PBPinBanInfo.CreateBuilder().SetConfirmTimeout(0).SetSmsTimeout(60000).SetVoiceTimeout(60000).SetEmailTimeout(60000).Build();
+            return PBPinBanInfo.CreateBuilder().SetConfirmTimeout(confirmTimeout).SetSmsTimeout(60000).SetVoiceTimeout(60000).SetEmailTimeout(60000).Build();
+        }
+
+        /// <summary>
+        /// Checks a PIN of the contact (the key its PIN is kept under): null when it is right and
+        /// used up. A wrong one answers IncorrectPin; the third wrong one in a row bans the
+        /// contact's PINs, and while the ban lasts every PIN answers PinBan with the time left.
+        /// </summary>
+        private PBBaseMessage CheckPin(string key, string pin)
+        {
+            DateTime bannedUntil;
+            if (_state.PinBans.TryGetValue(key, out bannedUntil) && bannedUntil > DateTime.UtcNow)
+            {
+                return Error(ErrorTypes.PinBan, BanInfo((ulong)(bannedUntil - DateTime.UtcNow).TotalMilliseconds).ToByteString());
+            }
+            string expected;
+            if (_state.Pins.TryGetValue(key, out expected) && expected == pin)
+            {
+                _state.Pins.Remove(key);
+                _state.WrongPins.Remove(key);
+                return null;
+            }
+            int wrong;
+            _state.WrongPins.TryGetValue(key, out wrong);
+            if (++wrong < ServerState.WrongPinsBeforeBan)
+            {
+                _state.WrongPins[key] = wrong;
+                return Error(ErrorTypes.IncorrectPin, BanInfo().ToByteString());
+            }
+            _state.WrongPins.Remove(key);
+            _state.PinBans[key] = DateTime.UtcNow.AddMilliseconds(ServerState.PinBanMilliseconds);
+            return Error(ErrorTypes.PinBan, BanInfo(ServerState.PinBanMilliseconds).ToByteString());
         }
 
         private static PBConfig Config()

@@ -47,8 +47,7 @@ namespace Tweetinvi.Models
     }
 
     /// <summary>
-    /// One started PIN sign-in; AuthorizationURL is the page where the user approves it, null
-    /// when no request token could be had.
+    /// One started PIN sign-in; AuthorizationURL is the page where the user approves it.
     /// </summary>
     public interface IAuthenticationContext
     {

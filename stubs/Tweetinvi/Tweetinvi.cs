@@ -31,8 +31,8 @@ namespace Tweetinvi
     }
 
     /// <summary>
-    /// The PIN sign-in. Twitter is never reached, so no request token is obtained (the context's
-    /// AuthorizationURL is null) and no verifier code can be exchanged.
+    /// The PIN sign-in. Twitter is never reached, so no request token is obtained: the context's
+    /// AuthorizationURL is the authorization page without one, and no verifier code can be exchanged.
     /// </summary>
     public static class AuthFlow
     {
@@ -50,7 +50,7 @@ namespace Tweetinvi
         {
             public string AuthorizationURL
             {
-                get { return null; }
+                get { return "https://api.twitter.com/oauth/authorize"; }
             }
         }
     }

@@ -301,7 +301,7 @@ namespace CyraTor.Tests
                 lock (_server.State.Sync)
                 {
                     Assert.Equal(new[] { deleted }, ServerUser(uid).List(PBUserListId.Blocked));
-                    Assert.Equal(new[] { unblocked }, ServerUser(uid).List(PBUserListId.Contacts));
+                    Assert.Equal(new[] { ServerState.SupportUid, unblocked }, ServerUser(uid).List(PBUserListId.Contacts));
                     Assert.Equal(new[] { deleted }, ServerUser(uid).List(PBUserListId.Deleted));
                 }
                 // The deleted user is still blocked, so its row stays, no longer a contact.
@@ -311,63 +311,44 @@ namespace CyraTor.Tests
             }
         }
 
-        /// <summary>
-        /// The update service of the desktop program (001_CyraTor/src/Desktop/UpdateService.cs) lives in the
-        /// desktop assembly, which does not build here: this one answers its check from a fixed version
-        /// and serves the installer from the server stand-in; download and install are the program's own.
-        /// </summary>
-        private class FixedVersionUpdateService : UpdateServiceBase
-        {
-            private readonly AppVersion _version;
-            private readonly Uri _uri;
-
-            public FixedVersionUpdateService(AppVersion version, Uri uri)
-            {
-                _version = version;
-                _uri = uri;
-            }
-
-            public override Uri GetDownloadUri()
-            {
-                return _uri;
-            }
-
-            public override Task<bool> CheckForUpdatesAsync()
-            {
-                LatestVersion = _version;
-                return Task.FromResult(true);
-            }
-        }
-
         [Fact]
         public void AboutShowsTheVersionFindsTheUpdateAndDownloadsIt()
         {
-            using (var harness = new ClientHarness())
+            var installer = Path.Combine(Path.GetTempPath(), "CyraTorTests", "setup-" + Guid.NewGuid().ToString("N") + ".exe");
+            Directory.CreateDirectory(Path.GetDirectoryName(installer));
+            File.WriteAllBytes(installer, Enumerable.Range(0, 50000).Select(i => (byte)i).ToArray());
+            var version = "1.1.0." + new Random().Next(1, 60000);
+            // The desktop settings' UpdateUri points at /update on the mux address of this machine.
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(Desktop.UpdateService).Assembly
+                .GetType("CyraTor.Desktop.Properties.Settings").GetProperty("Default").GetValue(null);
+            settings["UpdateUri"] = "http://" + ServerFixture.Host + "/update";
+            _server.UpdateFile = installer;
+            _server.UpdateVersion = version;
+            try
             {
-                Assert.True(harness.ConnectAsync().Result.Success);
-                var installer = Enumerable.Range(0, 50000).Select(i => (byte)i).ToArray();
-                var name = "setup-" + Guid.NewGuid().ToString("N");
-                _server.State.AddFile(name, installer);
-                var version = new AppVersion { Version = "1.1.0." + new Random().Next(1, 60000), AppId = name, Appsize = installer.Length };
-                var updates = new FixedVersionUpdateService(version, new Uri(_server.State.FileBaseUrl + name));
-                harness.Container.RegisterInstance<IUpdateService>(updates);
+                using (var harness = new ClientHarness())
+                {
+                    var updates = harness.Resolve<Desktop.UpdateService>();
+                    harness.Container.RegisterInstance<IUpdateService>(updates);
 
-                var about = harness.Resolve<AboutWindowViewModel>();
-                ClientHarness.PumpUntil(() => about.NewVersion != null);
-                Assert.Equal("1.0.0.0", about.Version);
-                Assert.Equal(version.Version, about.NewVersion);
-                Assert.True(about.HasUpdate);
-                Assert.Null(about.IsDownloaded);
+                    var about = harness.Resolve<AboutWindowViewModel>();
+                    ClientHarness.PumpUntil(() => about.NewVersion != null);
+                    Assert.Equal("1.0.0.0", about.Version);
+                    Assert.Equal(version, about.NewVersion);
+                    Assert.True(about.HasUpdate);
+                    Assert.Null(about.IsDownloaded);
 
-                about.UpdateCommand.Execute(null);
-                ClientHarness.PumpUntil(() => about.IsDownloaded == true);
-                Assert.True(about.IsDownloaded);
-                Assert.True(updates.IsDownloaded);
-                Assert.Equal(AppResources.SettingsUpdateButtonSetup.ToUpper(), about.ButtonText);
-
-                // The second press goes to the install branch.
-                about.UpdateCommand.Execute(null);
-                harness.Resolve<IEventAggregator>().GetEvent<AboutWindowClosedEvent>().Publish(about.IsDownloaded);
+                    about.UpdateCommand.Execute(null);
+                    ClientHarness.PumpUntil(() => about.IsDownloaded == true);
+                    Assert.True(about.IsDownloaded);
+                    Assert.True(updates.IsDownloaded);
+                    Assert.Equal(AppResources.SettingsUpdateButtonSetup.ToUpper(), about.ButtonText);
+                }
+            }
+            finally
+            {
+                _server.UpdateFile = null;
+                File.Delete(installer);
             }
         }
 

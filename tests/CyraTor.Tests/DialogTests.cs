@@ -213,6 +213,68 @@ namespace CyraTor.Tests
         }
 
         [Fact]
+        public void APeerTurningEncryptionOnAndOffIsReadAsOnThenOffAndEveryMessageAndNoticeIsKept()
+        {
+            var peer = _server.CreateUser("+16502557051", "Ben", "Peer");
+            using (var harness = ClientHarness.SignedIn(_server, "+16502557050", peer))
+            {
+                var storage = harness.Resolve<IStorageProvider>();
+                Action<string> say = text => _server.RequestAs(peer, PBMessageType.SendMessageRequest, PBSendMessageRequest.CreateBuilder().SetDest(harness.UserId)
+                    .SetIsPrivate(true).SetContent(PBMessageContent.CreateBuilder().SetText(text).Build().ToByteString()).SetEncryptionStamp(ByteString.Empty).Build());
+                Action<ByteString> turn = stamp => _server.RequestAs(peer, PBMessageType.UpdateChatEncryptionRequest, PBUpdateChatEncryptionRequest.CreateBuilder()
+                    .SetDestId(harness.UserId).SetIsPrivate(true).SetEncryptionStamp(stamp).Build());
+                var notifications = harness.Resolve<NotificationCenter>();
+                notifications.StartListenForNotifications();
+                try
+                {
+                    say("Hello Ben");
+                    ClientHarness.PumpUntil(() => storage.GetMessageList(peer).Count() == 1);
+                    turn(ByteString.CopyFrom(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }));
+                    ClientHarness.PumpUntil(() => storage.DialogRepository.GetDialog(peer).IsEncrypted());
+                    turn(ByteStringExtensions.Zero);
+                    ClientHarness.PumpUntil(() => !storage.DialogRepository.GetDialog(peer).IsEncrypted());
+                    say("See you at noon");
+                    ClientHarness.PumpUntil(() => storage.GetMessageList(peer).Count() == 4);
+
+                    var texts = storage.GetMessageList(peer).Select(m => PBMessageContent.ParseFrom(m.Message.Content).Text).OrderBy(t => t);
+                    Assert.Equal(new[] { "Hello Ben", "See you at noon", "TurnOffEncryption", "TurnOnEncryption" }, texts);
+                }
+                finally
+                {
+                    notifications.StopListenForNotifications();
+                }
+            }
+        }
+
+        [Fact]
+        public void AMemberOfAnEncryptedGroupHoldsItsPlaceholderKey()
+        {
+            var creator = _server.CreateUser("+16502557061", "Cy", "Creator");
+            var other = _server.CreateUser("+16502557062", "Di", "Other");
+            using (var harness = ClientHarness.SignedIn(_server, "+16502557060", creator))
+            {
+                var storage = harness.Resolve<IStorageProvider>();
+                var notifications = harness.Resolve<NotificationCenter>();
+                notifications.StartListenForNotifications();
+                try
+                {
+                    var stamp = ByteString.CopyFrom(new byte[] { 8, 7, 6, 5, 4, 3, 2, 1 });
+                    var gid = PBCreateGroupResponse.ParseFrom(_server.RequestAs(creator, PBMessageType.CreateGroupRequest, PBCreateGroupRequest.CreateBuilder()
+                        .AddMember(harness.UserId).AddMember(other).SetEncryptionStamp(stamp).Build()).Message).Group.Gid;
+                    ClientHarness.PumpUntil(() => storage.DialogRepository.GetDialog(gid)?.KeyCount > 0);
+
+                    var key = Assert.Single(storage.DialogRepository.GetDialog(gid).KeyList);
+                    Assert.Equal(stamp, key.Stamp);
+                    Assert.Equal(new[] { creator }, key.EncryptionKeyEnteredMemberList);
+                }
+                finally
+                {
+                    notifications.StopListenForNotifications();
+                }
+            }
+        }
+
+        [Fact]
         public void GroupProfileRenamesMutesRemovesAMemberAndLeaves()
         {
             var first = _server.CreateUser("+16502557041", "Kim", "First");

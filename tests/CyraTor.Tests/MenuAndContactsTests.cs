@@ -49,7 +49,7 @@ namespace CyraTor.Tests
                 var published = new List<SortOrderType>();
                 harness.Resolve<IEventAggregator>().GetEvent<ContactsSortOrderChangedEvent>().Subscribe(published.Add);
                 Assert.Equal(ServerUser(harness.UserId).PublicId, menu.UserPublicId);
-                Assert.Equal(new[] { "Anna", "Boris" }, contacts.Contacts.Select(c => c.ContactFirstName));
+                Assert.Equal(new[] { "Anna", "Boris", "Support" }, contacts.Contacts.Select(c => c.ContactFirstName));
 
                 menu.SortContactsCommand.Execute("LastName");
                 ClientHarness.PumpUntil(() => !contacts.IsSortedByName);
@@ -57,7 +57,7 @@ namespace CyraTor.Tests
                 Assert.Equal(ATContactSortOrder.lastName, UserSettings(harness).ContactSortOrder);
                 Assert.Equal(SortOrderType.LastName, published.Single());
                 Assert.False(menu.IsContactsSortedByName);
-                Assert.Equal(new[] { "Boris", "Anna" }, contacts.Contacts.Select(c => c.ContactFirstName));
+                Assert.Equal(new[] { "Support", "Boris", "Anna" }, contacts.Contacts.Select(c => c.ContactFirstName));
                 Assert.False(harness.Resolve<NavigationPageViewModel>().IsContactsSortedByName);
             }
         }
@@ -111,6 +111,23 @@ namespace CyraTor.Tests
         }
 
         [Fact]
+        public void SupportChatOpensWithTheSupportUsersName()
+        {
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531125"))
+            {
+                var selected = new List<ContactSelectedEventArgs>();
+                harness.Resolve<IEventAggregator>().GetEvent<ContactSelectedEvent>().Subscribe(selected.Add);
+
+                harness.Resolve<NavigationPageViewModel>().Commands.ShowSupportDialogCommand.Execute(null);
+                var header = harness.Resolve<DialogHeaderPageViewModel>();
+                DialogTests.Open(header, Assert.Single(selected).Id);
+
+                Assert.Equal(ServerState.SupportUid, selected.Single().Id);
+                Assert.Equal("Support", header.Model.DialogName);
+            }
+        }
+
+        [Fact]
         public void ContactListShowsStoredContactsFiltersAndOpensTheChosenOne()
         {
             var carla = _server.CreateUser("+16502531131", "Carla", "Berg");
@@ -125,12 +142,12 @@ namespace CyraTor.Tests
                 contacts.SelectedView = new ExternalContactSourceViewModel { Provider = "All" };
                 var selected = new List<ContactSelectedEventArgs>();
                 harness.Resolve<IEventAggregator>().GetEvent<ContactSelectedEvent>().Subscribe(selected.Add);
-                Assert.Equal(new[] { carla, dmitri }, contacts.Contacts.Select(c => c.ContactId).OrderBy(id => id));
+                Assert.Equal(new[] { ServerState.SupportUid, carla, dmitri }, contacts.Contacts.Select(c => c.ContactId).OrderBy(id => id));
 
                 contacts.ContactFilter = "olS";
                 Assert.Equal(new[] { dmitri }, contacts.Contacts.Select(c => c.ContactId));
                 contacts.ContactFilter = "";
-                Assert.Equal(2, contacts.Contacts.Count);
+                Assert.Equal(3, contacts.Contacts.Count);
 
                 contacts.SelectedContact = contacts.Contacts.First(c => c.ContactId == carla);
                 Assert.Equal(carla, selected.Single().Id);
@@ -226,6 +243,36 @@ namespace CyraTor.Tests
                 ClientHarness.PumpUntil(() => updates.Count == 2);
                 Assert.True(updates.Last().IsConfirmed);
                 Assert.Contains(ServerUser(harness.UserId).Contacts, c => c.Type == (uint)PBContactType.Email && c.Contact == "own.user@example.org");
+            }
+        }
+
+        [Fact]
+        public void ThreeWrongPinsStartTheBanCountdownAndTheServerRefusesEvenTheRightPin()
+        {
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531190"))
+            {
+                var page = harness.Resolve<AddEmailPageViewModel>();
+                page.Model.Email = "banned.user@example.org";
+                page.SendEmailCommand.Execute(null);
+                var key = (uint)PBContactType.Email + ":banned.user@example.org";
+                ClientHarness.PumpUntil(() => _server.State.Pins.ContainsKey(key));
+                var pin = _server.State.Pins[key];
+
+                for (var i = 0; i < 2; i++)
+                {
+                    page.Model.Pin = pin == "0000" ? "1111" : "0000";
+                    ClientHarness.PumpUntil(() => page.Model.IsError);
+                    Assert.False(page.Model.IsLimit);
+                    page.Model.Pin = string.Empty;
+                }
+                page.Model.Pin = pin == "0000" ? "1111" : "0000";
+                ClientHarness.PumpUntil(() => page.Model.IsLimit);
+
+                Assert.True(page.Model.IsError);
+                Assert.True(page.Model.PinBanTimer.IsEnabled);
+                Assert.Equal(string.Format(Infrastructure.Resources.AppResources.RegistrationErrorMinutesTimeout, 1, 0), page.Model.ErrorText);
+                var confirm = harness.Resolve<ActionCenter>().ConfirmContactAsync(new ConfirmContactRequest { Type = PBContactType.Email, Contact = "banned.user@example.org", Pin = pin }).Result;
+                Assert.Equal(ErrorTypes.PinBan, confirm.Error);
             }
         }
     }

@@ -102,5 +102,38 @@ namespace CyraTor.Tests
                 }
             }
         }
+
+        [Fact]
+        public void ASecondDeviceGetsTheDeletionOfAChatItNeverStoredAndStillTheNextMessage()
+        {
+            const string phone = "+16502557120";
+            // The user's device on the server side is the first one; the harness signs in as the second.
+            var own = _server.CreateUser(phone, "Own", "User");
+            var peer = _server.CreateUser("+16502557121", "Jay", "Peer");
+            using (var harness = ClientHarness.SignedIn(_server, phone))
+            {
+                var events = harness.Resolve<IEventAggregator>();
+                var failures = Collect(harness, events.GetEvent<UnhandledExceptionEvent>());
+                var messages = Collect(harness, events.GetEvent<NewMessageEvent>());
+                var notifications = harness.Resolve<NotificationCenter>();
+                notifications.StartListenForNotifications();
+                try
+                {
+                    _server.RequestAs(own, PBMessageType.DeleteChatRequest, PBDeleteChatRequest.CreateBuilder().SetDest(peer).SetIsPrivate(true)
+                        .SetOnAllDevices(true).SetTimestamp(CTime.CTNow).Build());
+                    ClientHarness.PumpUntil(() => failures.Any());
+                    _server.RequestAs(peer, PBMessageType.SendMessageRequest, PBSendMessageRequest.CreateBuilder().SetDest(own).SetIsPrivate(true)
+                        .SetContent(PBMessageContent.CreateBuilder().SetText("still there?").Build().ToByteString()).SetEncryptionStamp(ByteString.Empty).Build());
+                    ClientHarness.PumpUntil(() => messages.Any());
+
+                    Assert.Equal("still there?", PBMessageContent.ParseFrom(Assert.Single(messages).Message.Content).Text);
+                    Assert.Single(failures);
+                }
+                finally
+                {
+                    notifications.StopListenForNotifications();
+                }
+            }
+        }
     }
 }
