@@ -58,6 +58,35 @@ namespace CyraTor.Tests
         }
 
         [Fact]
+        public void AConfirmedNewPhoneGoesToTheOwnProfileOnlyWithAContactsProfileOpenToo()
+        {
+            var ivy = _server.CreateUser("+16502531331", "Ivy", "Lind");
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531330", ivy))
+            {
+                var own = harness.Resolve<ProfilePageViewModel>();
+                own.Initialize(harness.UserId);
+                var contact = harness.Resolve<ProfilePageViewModel>();
+                contact.Initialize(ivy);
+                var contactRows = contact.Contacts.Select(c => c.Value).ToList();
+
+                var page = harness.Resolve<AddPhonePageViewModel>();
+                page.Model.CountryCode = "US";
+                page.Model.PhoneNumber = "650 253 1332";
+                page.SendSmsCommand.Execute(null);
+                var key = (uint)PBContactType.Phone_ + ":+16502531332";
+                ClientHarness.PumpUntil(() => _server.State.Pins.ContainsKey(key));
+                page.Model.Pin = _server.State.Pins[key];
+                var settings = harness.Resolve<IStorageProvider>().SettingsRepository;
+                ClientHarness.PumpUntil(() => own.Contacts.Any(c => c.Value == "+16502531332" && c.IsConfirmed));
+
+                Assert.Equal(contactRows, contact.Contacts.Select(c => c.Value));
+                var stored = settings.GetSettings<PBProfile, PBProfile.Builder>();
+                Assert.Equal(harness.UserId, stored.Uid);
+                Assert.Contains(stored.Contacts.ContactList, c => c.Contact == "+16502531332");
+            }
+        }
+
+        [Fact]
         public void AppUserIsAddedToContactsAndDeletedAgain()
         {
             var gina = _server.CreateUser("+16502531311", "Gina", "Hart");

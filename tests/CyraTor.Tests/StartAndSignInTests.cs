@@ -1,7 +1,10 @@
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Extensions;
 using CyraTor.Infrastructure.ViewModels;
+using CyraTor.Protocol;
 using CyraTor.Server;
 using Prism.Regions;
 using Prism.Unity;
@@ -57,6 +60,23 @@ namespace CyraTor.Tests
         }
 
         [Fact]
+        public void FirstStartWithNoMuxAnsweringReturnsDisconnectedAndInitializesNothing()
+        {
+            var listener = new TcpListener(IPAddress.Parse(ServerFixture.Host), 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            using (var harness = new ClientHarness())
+            {
+                var client = harness.Resolve<CyraTorClient>();
+                var result = client.InitializeAsync(new MuxEndPoint { Host = ServerFixture.Host, Port = port }).Result;
+
+                Assert.Equal(ErrorTypes.Disconnected, result.Error);
+                Assert.False(client.IsInitialized);
+            }
+        }
+
+        [Fact]
         public void RegistrationSignsInWithThePinAndRefusesAWrongOne()
         {
             using (var harness = new ClientHarness())
@@ -64,7 +84,9 @@ namespace CyraTor.Tests
                 var regions = RegisterPages(harness);
                 Assert.True(harness.ConnectAsync().Result.Success);
                 regions.RequestNavigateEx("MainRegion", "Registration");
-                ClientHarness.PumpUntil(() => ActiveView(regions) is RegistrationPageViewModel);
+                // The page is active before OnNavigatedTo, which runs on the navigating thread, ends
+                // by enabling the call button.
+                ClientHarness.PumpUntil(() => (ActiveView(regions) as RegistrationPageViewModel)?.Model.CanCall == true);
                 var page = (RegistrationPageViewModel)ActiveView(regions);
 
                 page.Model.CountryCode = "US";

@@ -9,6 +9,7 @@ namespace CyraTor.Infrastructure
     using System.Threading.Tasks;
     using CyraTor.Protocol.Security;
     using System.Globalization;
+    using System.Net;
     using Prism.Logging;
     using CyraTor.Extensions;
     using CommonServiceLocator;
@@ -112,7 +113,17 @@ namespace CyraTor.Infrastructure
                     // First run, or settings were cleared. Servers are discovered over the network
                     // from the given endpoint. The result is persisted so later starts reuse it
                     // through Discovery instead of contacting endPoint.
-                    var muxData = await _loadBalancer.DiscoveryAsync(endPoint);
+                    string muxData;
+                    try
+                    {
+                        muxData = await _loadBalancer.DiscoveryAsync(endPoint);
+                    }
+                    catch (WebException)
+                    {
+                        // No mux answers: nothing is initialized, and the caller may reconnect.
+                        result.Error = ErrorTypes.Disconnected;
+                        return result;
+                    }
                     var protocol = PBProtocolVersion.CreateBuilder();
                     clientSettings = new ATClientSettings.Builder
                     {

@@ -78,19 +78,19 @@ namespace CyraTor.Desktop.Providers
             switch (type)
             {
                 case HardwareTypes.Microphone:
-                    devices = enumerator.EnumerateAudioEndPoints(DataFlow.Render, DeviceState.Active);
+                    devices = enumerator.EnumerateAudioEndPoints(DataFlow.Capture, DeviceState.Active);
                     // With no default endpoint, no device in the result is marked current.
-                    if (enumerator.HasDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia))
+                    if (enumerator.HasDefaultAudioEndpoint(DataFlow.Capture, Role.Multimedia))
                     {
-                        defaultDevice = enumerator.GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia);
+                        defaultDevice = enumerator.GetDefaultAudioEndpoint(DataFlow.Capture, Role.Multimedia);
                     }
                     break;
 
                 case HardwareTypes.Playback:
-                    devices = enumerator.EnumerateAudioEndPoints(DataFlow.Capture, DeviceState.Active);
-                    if (enumerator.HasDefaultAudioEndpoint(DataFlow.Capture, Role.Multimedia))
+                    devices = enumerator.EnumerateAudioEndPoints(DataFlow.Render, DeviceState.Active);
+                    if (enumerator.HasDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia))
                     {
-                        defaultDevice = enumerator.GetDefaultAudioEndpoint(DataFlow.Capture, Role.Multimedia);
+                        defaultDevice = enumerator.GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia);
                     }
                     break;
             }

@@ -6,9 +6,11 @@ using Prism.Logging;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Threading.Tasks;
+using System.Windows;
 
 namespace CyraTor.Infrastructure.Services
 {
@@ -175,8 +177,9 @@ namespace CyraTor.Infrastructure.Services
             {
                 var exePath = _downloadFileNames[LatestVersion.AppId].Replace(Constants.Formats.FileExtensionTmp, Constants.Formats.FileExtensionExe);
                 File.Move(_downloadFileNames[LatestVersion.AppId], exePath);
+                Process.Start(exePath);
                 Logger.Info("New version has been installed!");
-                File.Delete(exePath);
+                Application.Current.Shutdown();
             }
         }
 

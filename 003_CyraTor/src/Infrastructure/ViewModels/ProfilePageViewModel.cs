@@ -966,9 +966,12 @@ namespace CyraTor.Infrastructure.ViewModels {
         /// <summary>
         /// Arrives when a contact is confirmed or newly added. An existing unconfirmed entry can
         /// only become confirmed, never the reverse. New entries are placed by type order and
-        /// saved.
+        /// saved. The event is about the user's own contacts, so only the own page acts on it.
         /// </summary>
         private void ProcessUserContactsUpdatedEvent(UserContactsUpdatedEventArgs args) {
+            if (!IsUserProfile) {
+                return;
+            }
             var contact = Contacts.Where(c => c.Type == args.Type && c.Value == args.Contact).FirstOrDefault();
             if (contact != null) {
                 if (!contact.IsConfirmed) {
