@@ -279,15 +279,21 @@ namespace CyraTor.Server
                 case PBMessageType.DeleteChatRequest:
                     {
                         var request = PBDeleteChatRequest.ParseFrom(body);
-                        NotifyOwnDevices(PBMessageType.ChatDeletedNotify, PBChatDeletedNotify.CreateBuilder().SetDest(request.Dest)
-                            .SetIsPrivate(request.IsPrivate).SetTimestamp(request.Timestamp).Build());
+                        if (request.OnAllDevices)
+                        {
+                            NotifyOwnDevices(PBMessageType.ChatDeletedNotify, PBChatDeletedNotify.CreateBuilder().SetDest(request.Dest)
+                                .SetIsPrivate(request.IsPrivate).SetTimestamp(request.Timestamp).Build());
+                        }
                         return Ok();
                     }
                 case PBMessageType.ClearChatHistoryRequest:
                     {
                         var request = PBClearChatHistoryRequest.ParseFrom(body);
-                        NotifyOwnDevices(PBMessageType.ChatHistoryCleanedNotify, PBChatHistoryCleanedNotify.CreateBuilder().SetDest(request.Dest)
-                            .SetIsPrivate(request.IsPrivate).SetTimestamp(request.Timestamp).Build());
+                        if (request.OnAllDevices)
+                        {
+                            NotifyOwnDevices(PBMessageType.ChatHistoryCleanedNotify, PBChatHistoryCleanedNotify.CreateBuilder().SetDest(request.Dest)
+                                .SetIsPrivate(request.IsPrivate).SetTimestamp(request.Timestamp).Build());
+                        }
                         return Ok();
                     }
                 case PBMessageType.CreateGroupRequest:
@@ -634,6 +640,8 @@ namespace CyraTor.Server
 
         private PBBaseMessage EnterEncryptionKey(PBEnterEncryptionKeyRequest request)
         {
+            // A group's notify lists every member who has entered its key; a private one, the user.
+            var enteredUids = new List<ulong> { User.Uid };
             if (request.IsPrivate)
             {
                 List<ulong> entered;
@@ -658,9 +666,10 @@ namespace CyraTor.Server
                 {
                     group.EnteredMembers.Add(User.Uid);
                 }
+                enteredUids = group.EnteredMembers;
             }
             var notify = PBEnterChatEncryptionNotify.CreateBuilder().SetDest(request.IsPrivate ? User.Uid : request.DestId)
-                .SetIsPrivate(request.IsPrivate).SetEncryptionStamp(request.EncryptionStamp).AddUid(User.Uid).Build();
+                .SetIsPrivate(request.IsPrivate).SetEncryptionStamp(request.EncryptionStamp).AddRangeUid(enteredUids).Build();
             foreach (var uid in Recipients(request.DestId, request.IsPrivate) ?? new List<ulong>())
             {
                 _state.Notify(uid, PBMessageType.EnterChatEncryptionNotify, notify);

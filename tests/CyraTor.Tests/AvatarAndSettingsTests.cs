@@ -312,7 +312,7 @@ namespace CyraTor.Tests
         }
 
         [Fact]
-        public void AboutShowsTheVersionFindsTheUpdateAndDownloadsIt()
+        public void AboutShowsTheVersionFindsOnlyANewerUpdateAndDownloadsIt()
         {
             var installer = Path.Combine(Path.GetTempPath(), "CyraTorTests", "setup-" + Guid.NewGuid().ToString("N") + ".exe");
             Directory.CreateDirectory(Path.GetDirectoryName(installer));
@@ -323,7 +323,7 @@ namespace CyraTor.Tests
                 .GetType("CyraTor.Desktop.Properties.Settings").GetProperty("Default").GetValue(null);
             settings["UpdateUri"] = "http://" + ServerFixture.Host + "/update";
             _server.UpdateFile = installer;
-            _server.UpdateVersion = version;
+            _server.UpdateVersion = "1.0.0.0";
             try
             {
                 using (var harness = new ClientHarness())
@@ -331,6 +331,15 @@ namespace CyraTor.Tests
                     var updates = harness.Resolve<Desktop.UpdateService>();
                     harness.Container.RegisterInstance<IUpdateService>(updates);
 
+                    // The running version published is no update, and the button downloads nothing.
+                    var current = harness.Resolve<AboutWindowViewModel>();
+                    ClientHarness.PumpUntil(() => current.HasUpdate.HasValue);
+                    Assert.False(current.HasUpdate);
+                    Assert.Null(current.NewVersion);
+                    current.UpdateCommand.Execute(null);
+                    Assert.Null(updates.IsDownloaded);
+
+                    _server.UpdateVersion = version;
                     var about = harness.Resolve<AboutWindowViewModel>();
                     ClientHarness.PumpUntil(() => about.NewVersion != null);
                     Assert.Equal("1.0.0.0", about.Version);

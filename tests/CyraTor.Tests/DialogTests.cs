@@ -247,7 +247,7 @@ namespace CyraTor.Tests
         }
 
         [Fact]
-        public void AMemberOfAnEncryptedGroupHoldsItsPlaceholderKey()
+        public void AMemberOfAnEncryptedGroupHoldsItsPlaceholderKeyAndEveryMemberWhoEnteredIt()
         {
             var creator = _server.CreateUser("+16502557061", "Cy", "Creator");
             var other = _server.CreateUser("+16502557062", "Di", "Other");
@@ -266,6 +266,10 @@ namespace CyraTor.Tests
                     var key = Assert.Single(storage.DialogRepository.GetDialog(gid).KeyList);
                     Assert.Equal(stamp, key.Stamp);
                     Assert.Equal(new[] { creator }, key.EncryptionKeyEnteredMemberList);
+
+                    _server.RequestAs(other, PBMessageType.EnterChatEncryptionRequest, new PBEnterEncryptionKeyRequest.Builder { DestId = gid, EncryptionStamp = stamp, IsPrivate = false }.Build());
+                    ClientHarness.PumpUntil(() => storage.DialogRepository.GetDialog(gid).KeyList.Single().EncryptionKeyEnteredMemberCount > 1);
+                    Assert.Equal(new[] { creator, other }, storage.DialogRepository.GetDialog(gid).KeyList.Single().EncryptionKeyEnteredMemberList);
                 }
                 finally
                 {

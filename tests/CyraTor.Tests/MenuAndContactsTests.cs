@@ -271,6 +271,8 @@ namespace CyraTor.Tests
                 Assert.True(page.Model.IsError);
                 Assert.True(page.Model.PinBanTimer.IsEnabled);
                 Assert.Equal(string.Format(Infrastructure.Resources.AppResources.RegistrationErrorMinutesTimeout, 1, 0), page.Model.ErrorText);
+                ClientHarness.PumpUntil(() => page.Model.ErrorText != string.Format(Infrastructure.Resources.AppResources.RegistrationErrorMinutesTimeout, 1, 0));
+                Assert.Equal(string.Format(Infrastructure.Resources.AppResources.RegistrationErrorTimeout, 59), page.Model.ErrorText);
                 var confirm = harness.Resolve<ActionCenter>().ConfirmContactAsync(new ConfirmContactRequest { Type = PBContactType.Email, Contact = "banned.user@example.org", Pin = pin }).Result;
                 Assert.Equal(ErrorTypes.PinBan, confirm.Error);
             }

@@ -61,13 +61,14 @@ namespace CyraTor.Desktop
             }
 
             Version latest;
-            if (latestVersion == null || string.IsNullOrEmpty(latestVersion.AppId) || !Version.TryParse(latestVersion.Version, out latest))
+            if (latestVersion == null || string.IsNullOrEmpty(latestVersion.AppId) || !Version.TryParse(latestVersion.Version, out latest)
+                || latest <= Version.Parse(_applicationInfo.Version))
             {
                 return false;
             }
 
             LatestVersion = latestVersion;
-            return latest > Version.Parse(_applicationInfo.Version);
+            return true;
         }
     }
 }

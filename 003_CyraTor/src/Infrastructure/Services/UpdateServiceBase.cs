@@ -176,6 +176,8 @@ namespace CyraTor.Infrastructure.Services
             if (IsUpdateDownloaded())
             {
                 var exePath = _downloadFileNames[LatestVersion.AppId].Replace(Constants.Formats.FileExtensionTmp, Constants.Formats.FileExtensionExe);
+                // An installer left from an earlier install of this version is replaced.
+                File.Delete(exePath);
                 File.Move(_downloadFileNames[LatestVersion.AppId], exePath);
                 Process.Start(exePath);
                 Logger.Info("New version has been installed!");

@@ -52,9 +52,6 @@ namespace CyraTor.Infrastructure.ViewModels {
       if (result.HasResult) {
         PublishContact(Model.Type, request.Contact);
       }
-      else {
-        ProcessError(result);
-      }
 
       return result;
     }
@@ -65,9 +62,6 @@ namespace CyraTor.Infrastructure.ViewModels {
 
       if (result.Success) {
         PublishContact(Model.Type, request.Contact, true);
-      }
-      else {
-        ProcessError(result);
       }
 
       return result;
