@@ -29,6 +29,12 @@ namespace CyraTor.Views.Controls
 
         protected override void OnClosing(CancelEventArgs e)
         {
+            base.OnClosing(e);
+            if (e.Cancel)
+            {
+                return;
+            }
+
             var disposable = DataContext as IDisposable;
             if (disposable != null)
             {
