@@ -56,6 +56,12 @@ namespace CyraTor.Views.Controls
 
         private void OnListBoxLoaded(object sender, RoutedEventArgs routedEventArgs)
         {
+            SelectionChanged -= OnSelectionChanged;
+            if (_scrollTimer != null)
+            {
+                _scrollTimer.Stop();
+            }
+
             // The first item is selected before the handler is attached, so the starting selection
             // does not pause cycling.
             SelectedIndex = 0;
