@@ -30,8 +30,8 @@ namespace CyraTor.Views.Controls
         private static void OnRawTextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var textBlock = d as TextBlock;
-            // A null RawText throws here, because the change handler calls ToString on it.
-            var text = e.NewValue.ToString();
+            // A null RawText is treated as empty text.
+            var text = (e.NewValue ?? string.Empty).ToString();
 
             // Markup needs both tags; otherwise the text is shown verbatim, tags included.
             if (text.Contains("<b>") && text.Contains("</b>"))
