@@ -44,21 +44,21 @@ namespace CyraTor.Data.Mapping.Profiles
 									var actions = ServiceLocator.Current.GetInstance<CyraTor.Infrastructure.ActionCenter>();
 									var dialog = actions.GetDialog(src.Message.DestId);
 									// SingleOrDefault throws on two keys with the same stamp and
-									// yields null when none match, which the member checks below
-									// do not guard.
+									// yields null when none match, in which case HasKey stays
+									// undecided.
 									var encryptionKey = dialog.KeyList.Where(k => k.Stamp.Equals(src.Message.EncryptionStamp)).SingleOrDefault();
 									if (dest.IsIncoming)
 									{
 										// The incoming notice names the other party by first name
 										// from the dialog profile.
 										dest.Content.MessageText = string.Format(AppResources.MainChatIncomingMessageTurnOnEncryption, FirstNameResolver.ResolveFirstName(dialog.Profile));
-										if (!encryptionKey.EncryptionKeyEnteredMemberList.Contains(actions.ShellContext.UserId))
+										if (encryptionKey != null && !encryptionKey.EncryptionKeyEnteredMemberList.Contains(actions.ShellContext.UserId))
 										{
 											// HasKey stays null when no rule sets it, and null
 											// means no key is attached to the message below.
 											dest.HasKey = false;
 										}
-										else
+										else if (encryptionKey != null)
 										{
 											if (dialog.HasGroup)
 											{
@@ -73,11 +73,11 @@ namespace CyraTor.Data.Mapping.Profiles
 									}
 									else
 									{
-										if (!encryptionKey.EncryptionKeyEnteredMemberList.Contains(actions.ShellContext.UserId))
+										if (encryptionKey != null && !encryptionKey.EncryptionKeyEnteredMemberList.Contains(actions.ShellContext.UserId))
 										{
 											dest.HasKey = false;
 										}
-										else
+										else if (encryptionKey != null)
 										{
 											if (src.Message.IsPrivate)
 											{
