@@ -52,7 +52,10 @@ namespace CyraTor.Data.Mapping.Resolvers
 							{
 								encryptionKey = new EncryptionKey(key.Key);
 								byte[] decrypted = _securityService.Decrypt(group.Title.ToByteArray(), encryptionKey);
-								title = Google.ProtocolBuffers.ByteString.CopyFrom(decrypted).ToStringUtf8();
+								if(decrypted != null)
+								{
+									title = Google.ProtocolBuffers.ByteString.CopyFrom(decrypted).ToStringUtf8();
+								}
 							}
 
 							// Only the first key with a matching stamp is tried; a blank key
