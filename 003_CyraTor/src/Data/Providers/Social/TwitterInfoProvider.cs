@@ -60,12 +60,12 @@ namespace CyraTor.Data.Providers.Social
     private string ResolveLastName(TwitterUser user)
     {
       var parts = user.Name.Split(' ');
-      // With two or more words the second word is the last name, so "Ann Lee Smith" gives "Lee". A
+      // With two or more words the final word is the last name, so "Ann Lee Smith" gives "Smith". A
       // one-word name gives an empty string.
       if (parts.Length == 2)
         return parts[1];
       else if (parts.Length > 2)
-        return parts[1];
+        return parts[parts.Length - 1];
       return String.Empty;
     }
 
