@@ -391,7 +391,7 @@ namespace CyraTor.Data.Providers
                 }
             }
             
-            // All three persisted lists are rewritten from memory on every call, so one update
+            // All four persisted lists are rewritten from memory on every call, so one update
             // also saves a Contacts/Deleted change made by the step above.
             var builder = SettingsRepository.GetSettings<ATUserSettings, ATUserSettings.Builder>().ToBuilder();
             builder.ClearBlockedList();
@@ -400,6 +400,8 @@ namespace CyraTor.Data.Providers
             builder.AddRangeDeletedList(UserLists[PBUserListId.Deleted]);
             builder.ClearContactList();
             builder.AddRangeContactList(UserLists[PBUserListId.Contacts]);
+            builder.ClearHiddenList();
+            builder.AddRangeHiddenList(UserLists[PBUserListId.Hidden]);
 
             SettingsRepository.SaveSettings<ATUserSettings, ATUserSettings.Builder>(builder.Build());
 
