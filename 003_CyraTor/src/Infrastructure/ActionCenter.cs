@@ -768,6 +768,7 @@ namespace CyraTor.Infrastructure
                     data = await DownloadEncryptedDataAsync(avatar.ThumbAvatarUrl, key);
                     if (data != null)
                     {
+                        builder = builder ?? image.ToBuilder();
                         builder.SetThumbRemoteUrl(avatar.ThumbAvatarUrl).SetThumbData(ByteString.CopyFrom(data));
                     }
                 }
@@ -1457,6 +1458,7 @@ namespace CyraTor.Infrastructure
                             Storage.DialogRepository.UpdateDialog(destination);
                         }
                         result.Result = destination;
+                        result.Error = response.Error;
                     }
                     else
                     {
