@@ -156,8 +156,8 @@ namespace CyraTor.Infrastructure.Models
         }
 
         /// <summary>
-        /// A null key resets the model. The handling flag is switched off during mapping or reset
-        /// and back on afterwards.
+        /// A null key resets the model but keeps its dialog. The handling flag is switched off
+        /// during mapping or reset and back on afterwards.
         /// </summary>
         public void Rebind<T>(T key = default(T))
         {
@@ -169,7 +169,9 @@ namespace CyraTor.Infrastructure.Models
             }
             else
             {
+                var dialogId = DialogId;
                 Reset();
+                DialogId = dialogId;
             }
             IsHandleHandlePropertyChanged = true;
         }
