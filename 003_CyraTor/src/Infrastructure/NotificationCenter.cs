@@ -144,22 +144,22 @@ namespace CyraTor.Infrastructure
         public void StartListenForNotifications()
         {
             // Starting is idempotent. Reconnects call this again, and it does nothing while a
-            // puller exists. Only StopListenForNotifications clears NotificationPuller so that a
-            // later start creates a new loop.
-            if (NotificationPuller == null)
+            // running puller exists. A later start creates a new loop once
+            // StopListenForNotifications has cleared NotificationPuller or the loop has ended.
+            if (NotificationPuller == null || NotificationPuller.IsCompleted)
             {
-                NotificationCenterCancellationTokenSource = new CancellationTokenSource();
-                // The lambda reads NotificationCenterCancellationTokenSource when it runs, not
-                // when it is created. The source is stored on the Client, so it is shared with
-                // whatever else reads Client.NotificationCenterCancellationTokenSource.
-                NotificationPuller = TaskExt.Run(() => { NotificationsLoop(NotificationCenterCancellationTokenSource.Token); }, NotificationCenterCancellationTokenSource.Token);
+                var tokenSource = new CancellationTokenSource();
+                NotificationCenterCancellationTokenSource = tokenSource;
+                var token = tokenSource.Token;
+                // The lambda uses the token captured here. The source is stored on the Client, so
+                // it is shared with whatever else reads Client.NotificationCenterCancellationTokenSource.
+                NotificationPuller = Task.Run(() => NotificationsLoop(token), token);
             }
         }
 
         public void StopListenForNotifications()
         {
-            // This guard makes a second stop a no-op, whether it comes from the loop itself or
-            // from a caller.
+            // This guard makes a second stop, or a stop after the loop cancelled itself, a no-op.
             if (NotificationCenterCancellationTokenSource != null && !NotificationCenterCancellationTokenSource.IsCancellationRequested)
             {
                 NotificationCenterCancellationTokenSource.Cancel();
@@ -181,11 +181,10 @@ namespace CyraTor.Infrastructure
         }
 
         /// <summary>
-        /// This is async void, so nothing can observe its exceptions. Any failure in a single pull
-        /// is therefore caught, logged and published as UnhandledExceptionEvent, and the loop keeps
-        /// pulling. Cancellation is checked only between pulls, never during one.
+        /// Any failure in a single pull is caught, logged and published as UnhandledExceptionEvent,
+        /// and the loop keeps pulling. Cancellation is checked only between pulls, never during one.
         /// </summary>
-        private async void NotificationsLoop(CancellationToken token)
+        private async Task NotificationsLoop(CancellationToken token)
         {
             Logger.Log("Notifications pulling has been started", Category.Debug, Priority.Low);
             while (true)
@@ -232,7 +231,7 @@ namespace CyraTor.Infrastructure
                 // A response without a message stops pulling altogether. The token is cancelled,
                 // so the loop exits at its next check, and only a reconnect or an explicit start
                 // resumes it.
-                StopListenForNotifications();
+                NotificationCenterCancellationTokenSource.Cancel();
             }
         }
 
