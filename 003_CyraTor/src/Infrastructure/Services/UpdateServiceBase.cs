@@ -153,7 +153,6 @@ namespace CyraTor.Infrastructure.Services
                 if (_progress(new DownloadProgressInformation(e.ProgressPercentage, e.BytesReceived, e.TotalBytesToReceive)))
                 {
                     (sender as WebClient).CancelAsync();
-                    File.Delete(_updateFileNameWithPath);
                 }
             }
             if (e.ProgressPercentage == _percentage)
@@ -166,6 +165,12 @@ namespace CyraTor.Infrastructure.Services
         private void DownloadCompleted(object sender, AsyncCompletedEventArgs e)
         {
             _isDownloading = false;
+            if (e != null && (e.Cancelled || e.Error != null))
+            {
+                File.Delete(_updateFileNameWithPath);
+                Logger.Log(e.Cancelled ? "Download of the new version was cancelled." : "Download of the new version failed: " + e.Error.Message, e.Cancelled ? Category.Info : Category.Exception, Priority.None);
+                return;
+            }
             Logger.Info("New version has been downloaded!");
             var eventAggregator = ServiceLocator.Current.GetInstance<IEventAggregator>();
             eventAggregator.GetEvent<UpdateDownloadedEvent>().Publish();
