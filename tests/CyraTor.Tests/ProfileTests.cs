@@ -118,8 +118,10 @@ namespace CyraTor.Tests
         public void ContactIsBlockedAfterConfirmationAndUnblocked()
         {
             var hank = _server.CreateUser("+16502531321", "Hank", "Ito");
-            using (var harness = ClientHarness.SignedIn(_server, "+16502531320", hank))
+            var ivy = _server.CreateUser("+16502531322", "Ivy", "Ito");
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531320", hank, ivy))
             {
+                var contacts = harness.Resolve<ContactsPageViewModel>();
                 var page = harness.Resolve<ProfilePageViewModel>();
                 page.Initialize(hank);
                 Assert.True(page.IsInContactList);
@@ -132,6 +134,13 @@ namespace CyraTor.Tests
                 Assert.Contains(hank, harness.Resolve<IStorageProvider>().GetUserList(PBUserListId.Blocked));
                 Assert.Equal(Infrastructure.Resources.AppResources.ProfileButtonUnblockUser, page.BlockUserButtonText);
 
+                // Blocking a second contact leaves the first one blocked in the contact list.
+                page.Initialize(ivy);
+                page.BlockUserContactCommand.Execute(null);
+                ClientHarness.PumpUntil(() => contacts.Contacts.Items.Single(c => c.ContactId == ivy).IsBlocked);
+                Assert.True(contacts.Contacts.Items.Single(c => c.ContactId == hank).IsBlocked);
+
+                page.Initialize(hank);
                 page.BlockUserContactCommand.Execute(null);
                 ClientHarness.PumpUntil(() => !page.Model.IsBlocked);
                 Assert.DoesNotContain(hank, ServerList(harness.UserId, PBUserListId.Blocked));

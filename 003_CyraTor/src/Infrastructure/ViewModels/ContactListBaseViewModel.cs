@@ -78,7 +78,7 @@ namespace CyraTor.Infrastructure.ViewModels {
                 // The list is the whole blocked set: listed contacts not yet blocked become
                 // blocked, and blocked contacts absent from it are unblocked.
                 var nowContacts = this.Contacts.Where(c => args.List.Contains(c.ContactId) && !c.IsBlocked).ToList();
-                var lastContacts = this.Contacts.Except(nowContacts).Where(c => c.IsBlocked).ToList();
+                var lastContacts = this.Contacts.Except(nowContacts).Where(c => c.IsBlocked && !args.List.Contains(c.ContactId)).ToList();
 
                 foreach (var contact in nowContacts) {
                     contact.IsBlocked = true;
