@@ -346,7 +346,7 @@ namespace CyraTor.Infrastructure.ViewModels
             this.ConnectedSocialSources.Remove(type);
             // Entries of the disconnected source are dropped at once so no invitations can be sent
             // through it.
-            this.PotentialContacts.RemoveRange(this.PotentialContacts.Where(c => c.SourceType == type));
+            this.PotentialContacts.RemoveRange(this.PotentialContacts.Items.Where(c => c.SourceType == type).ToList());
         }
 
         private void ProcessContactsSortOrderChangedEvent(SortOrderType type)
