@@ -154,20 +154,41 @@ namespace CyraTor.Infrastructure.ViewModels
         {
             IEnumerable<DialogModel> dialogs;
 
+            _filterCts?.Cancel();
+            _filterCts?.Dispose();
+            _filterCts = null;
+
             if (string.IsNullOrEmpty(_dialogFilter))
             {
                 dialogs = await TaskExt.RunAsync(() => GetDialogList());
             }
             else
             {
-                _filterCts?.Cancel();
-                _filterCts?.Dispose();
-                _filterCts = new CancellationTokenSource();
+                var cts = new CancellationTokenSource();
+                _filterCts = cts;
 
-                dialogs = await TaskExt.RunAsync<IEnumerable<DialogSearchModel>, string, CancellationToken>(GetDialogList, _dialogFilter, _filterCts.Token);
+                try
+                {
+                    dialogs = await TaskExt.RunAsync<IEnumerable<DialogSearchModel>, string, CancellationToken>(GetDialogList, _dialogFilter, cts.Token);
+                }
+                catch (OperationCanceledException)
+                {
+                    return;
+                }
+                finally
+                {
+                    if (_filterCts == cts)
+                    {
+                        _filterCts = null;
+                    }
 
-                _filterCts?.Dispose();
-                _filterCts = null;
+                    cts.Dispose();
+                }
+
+                if (cts.IsCancellationRequested)
+                {
+                    return;
+                }
             }
 
             Dialogs.Items.Clear();
