@@ -181,6 +181,15 @@ namespace CyraTor.Tests
                     Assert.All(storage.GetMessageList(peer), m => Assert.Equal(ATMessage.Types.ATMessageStatus.Read, m.Status));
                     ClientHarness.PumpUntil(() => Queue(_server, peer, PBMessageType.MessageReadNotify).Any());
                     Assert.Equal(me, PBMessageReadNotify.ParseFrom(Queue(_server, peer, PBMessageType.MessageReadNotify).Single().Message).Dest);
+
+                    // A contact added on the user's other device leaves the text being typed.
+                    var other = _server.CreateUser("+16502557022", "Ida", "Other");
+                    var model = input.Model;
+                    input.MessageText = "draft";
+                    _server.CreateUser("+16502557020", "Own", "User");
+                    _server.RequestAs(me, PBMessageType.AddUserToListRequest, PBAddUserToListRequest.CreateBuilder().SetLid((int)PBUserListId.Contacts).SetUid(other).Build());
+                    ClientHarness.PumpUntil(() => input.Model != model);
+                    Assert.Equal("draft", input.MessageText);
                 }
                 finally
                 {

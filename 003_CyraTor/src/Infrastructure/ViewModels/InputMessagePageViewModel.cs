@@ -255,7 +255,7 @@ namespace CyraTor.Infrastructure.ViewModels
             // A clip left from the previous dialog is stopped and its file deleted.
             if (this._waveFile != null)
             {
-                DeleteRecord();
+                this.OnStopRecordExecute();
             }
 
             this.Model = Mapper.Map<ATDialog, DialogModel>(Storage.DialogRepository.GetDialog(DialogId));
@@ -669,8 +669,10 @@ namespace CyraTor.Infrastructure.ViewModels
 
         private void ProcessUserListUpdatedEvent(UserListUpdatedEventArgs args)
         {
-            // Any user list change rebinds, whatever the dialog.
-            Rebind();
+            // Any user list change refreshes the dialog model, whatever the dialog.
+            this.Model = Mapper.Map<ATDialog, DialogModel>(Storage.DialogRepository.GetDialog(DialogId));
+            this.IsWritable = !this.Model.IsReadOnly;
+            (this.SendCommand as DelegateCommand).RaiseCanExecuteChanged();
         }
 
         private void ProcessContactSelectedEvent(ContactSelectedEventArgs args)
@@ -696,6 +698,11 @@ namespace CyraTor.Infrastructure.ViewModels
             this.ActivityTimer.Stop();
             this.ActivityTimer.Tick -= this.ActivityTimerTick;
             this.ActivityTimer = null;
+
+            if (this._waveFile != null || this.RecordTimer != null)
+            {
+                this.OnStopRecordExecute();
+            }
 
             // Unsubscribing stops events from reaching this instance after disposal.
             this.EventAggregator.GetEvent<GroupProfileUpdatedEvent>().Unsubscribe(this.ProcessGroupProfileUpdateEvent);
