@@ -69,7 +69,7 @@ namespace CyraTor.Infrastructure.ViewModels.Interaction
             }
             if (!string.IsNullOrWhiteSpace(fileName))
             {
-                using (Stream bmpStrm = File.Open(fileName, FileMode.Open))
+                using (Stream bmpStrm = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     var bitmap = await BitmapLoader.Current.Load(bmpStrm, null, null);
                     var bitmapSource = bitmap.ToNative();
