@@ -81,7 +81,10 @@ namespace CyraTor.Infrastructure.ViewModels
       var devices = Storage.DeviceRepository.GetEntityModelList<DeviceModel>().ToList();
 
       var device = devices.Where(d => d.DeviceId == settings.DeviceId).FirstOrDefault();
-      device.IsCurrent = true;
+      if (device != null)
+      {
+        device.IsCurrent = true;
+      }
 
       NewDeviceCount = 0;
 
