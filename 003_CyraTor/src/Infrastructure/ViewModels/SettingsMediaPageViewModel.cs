@@ -186,10 +186,10 @@ namespace CyraTor.Infrastructure.ViewModels
 
                     if (cam.CameraId == SelectedCamera.Name)
                     {
-                        // A known device changes the stored current camera only when saving. At
-                        // startup, the saved choice stays as it was, even if a fallback device was
-                        // selected.
-                        if(save)
+                        // A known device becomes the stored current camera when saving, or at
+                        // startup when it differs from the saved choice, as when a fallback device
+                        // was selected.
+                        if(save || Settings.Camera != cam.CameraId)
                             this.Settings = Settings.ToBuilder()
                                 .SetCamera(cam.CameraId)
                                     .Build();
@@ -257,7 +257,7 @@ namespace CyraTor.Infrastructure.ViewModels
 
                     if (mic.MicrophoneId == SelectedMicrophone.Name)
                     {
-                        if(save)
+                        if(save || Settings.Microphone != mic.MicrophoneId)
                             this.Settings = Settings.ToBuilder()
                             .SetMicrophone(mic.MicrophoneId)
                                 .Build();
@@ -316,7 +316,7 @@ namespace CyraTor.Infrastructure.ViewModels
 
                     if (play.PlaybackId == SelectedPlayback.Name)
                     {
-                        if (save)
+                        if (save || Settings.Playback != play.PlaybackId)
                             this.Settings = Settings.ToBuilder()
                             .SetPlayback(play.PlaybackId)
                                 .Build();
