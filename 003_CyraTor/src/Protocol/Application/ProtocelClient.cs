@@ -278,6 +278,10 @@ namespace CyraTor.Protocol.Application
 					StartRecieve();
 					await AuthenticateAsync();
 				}
+				else
+				{
+					ProcessErrorResponse(CreateErrorResponse());
+				}
 			}
 		}
 
@@ -303,6 +307,9 @@ namespace CyraTor.Protocol.Application
 			{
 				if (_currentRequestId == 0)
 				{
+					// Picks the first key of the concurrent dictionary, which is not
+					// guaranteed to be the lowest request id.
+					_currentRequestId = _uploadDictionary.Keys.First();
 					if (!_isConnected)
 					{
 						await ConnectAsync();
@@ -310,9 +317,6 @@ namespace CyraTor.Protocol.Application
 
 					if (_isConnected)
 					{
-						// Picks the first key of the concurrent dictionary, which is not
-						// guaranteed to be the lowest request id.
-						_currentRequestId = _uploadDictionary.Keys.First();
 						await StartUploadAsync();
 					}
 				}
@@ -484,17 +488,19 @@ namespace CyraTor.Protocol.Application
 				var success = await SendAsync(bytesToSend);
 				if (!success)
 				{
-					// One reconnect and one resend are tried; if the resend also fails, the code
-					// still waits on _requestTcs for a reply.
+					// One reconnect and one resend are tried; if the resend also fails, an error
+					// response is returned.
 					var result = await ReconnectAsync();
 					if (result.Success)
 					{
 						success = await SendAsync(bytesToSend);
 					}
-					else
+					if (!success)
 					{
 						Logger.Error("Uploader: unable to send request!");
-						return CreateErrorResponse();
+						var errorResponse = CreateErrorResponse();
+						_requestTcs.TrySetResult(errorResponse);
+						return errorResponse;
 					}
 				}
 			}
