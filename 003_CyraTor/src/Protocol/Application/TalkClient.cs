@@ -40,6 +40,8 @@ namespace CyraTor.Protocol.Application
         private ISettingsRepository _settings;
         
         private TaskCompletionSource<ExecutionResult> _reconnectTcs;
+        private readonly object _reconnectLock = new object();
+        private readonly object _requestIdLock = new object();
         private CancellationToken _externalCancellationToken;
         public Action OnDisconnected;
         public Action OnReconnected;
@@ -79,10 +81,11 @@ namespace CyraTor.Protocol.Application
             if (result.Success)
             {
                 var clientSettings = _settings.GetSettings<ATClientSettings, ATClientSettings.Builder>();
-                // Major and minor are compared independently. For example, stored 2.0 against
-                // protocol 1.5 still fails, because minor 0 is less than 5.
+                // Minor is compared only when major is equal. For example, stored 2.0 against
+                // protocol 1.5 passes, while stored 1.4 against protocol 1.5 fails.
                 if (clientSettings.MajorVersion < ProtocolVersion.MajorVersion ||
-                    clientSettings.MinorVersion < ProtocolVersion.MinorVersion)
+                    (clientSettings.MajorVersion == ProtocolVersion.MajorVersion &&
+                     clientSettings.MinorVersion < ProtocolVersion.MinorVersion))
                 {
                     Logger.Error("Protocol version mismatch! Please update client.");
                     result.Error = ErrorTypes.UpdateReqired;
@@ -181,10 +184,21 @@ namespace CyraTor.Protocol.Application
             // The task source is replaced only when the previous reconnect has finished, so
             // callers that arrive during a reconnect await the same task and only one reconnect
             // runs at a time.
-            if (_reconnectTcs.Task.Status == TaskStatus.RanToCompletion)
+            TaskCompletionSource<ExecutionResult> reconnectTcs = null;
+            Task<ExecutionResult> reconnectTask;
+            lock (_reconnectLock)
+            {
+                if (_reconnectTcs.Task.Status == TaskStatus.RanToCompletion)
+                {
+                    reconnectTcs = new TaskCompletionSource<ExecutionResult>();
+                    _reconnectTcs = reconnectTcs;
+                }
+                reconnectTask = _reconnectTcs.Task;
+            }
+
+            if (reconnectTcs != null)
             {
                 _pingTimer.Stop();
-                _reconnectTcs = new TaskCompletionSource<ExecutionResult>();
 
                 if (OnDisconnected != null)
                     OnDisconnected();
@@ -221,10 +235,10 @@ namespace CyraTor.Protocol.Application
                 }
 
                 // Completing the task releases every caller that was waiting on this reconnect.
-                _reconnectTcs.SetResult(result);
+                reconnectTcs.SetResult(result);
             }
 
-            return await _reconnectTcs.Task;
+            return await reconnectTask;
         }
 
         /// <summary>
@@ -233,6 +247,7 @@ namespace CyraTor.Protocol.Application
         /// </summary>
         public new async Task DisconnectAsync()
         {
+            _pingTimer.Stop();
             if (OnDisconnected != null)
                 OnDisconnected();
 
@@ -240,6 +255,7 @@ namespace CyraTor.Protocol.Application
             // caller keeps waiting for a reply.
             Unauthorize();
             await base.DisconnectAsync();
+            _pingTimer.Stop();
 
             IsConnected = false;
             IsAuthenticated = false;
@@ -593,7 +609,10 @@ namespace CyraTor.Protocol.Application
 
             // Ids start at 1 and restart from 1 after Unauthorize resets the counter. They key
             // both the pending table and the reconcile request.
-            request.RequestId = ++_requestId;
+            lock (_requestIdLock)
+            {
+                request.RequestId = ++_requestId;
+            }
             var messageBuilder = PBBaseMessage.CreateBuilder();
             messageBuilder
                 .SetId(request.RequestId)
@@ -630,16 +649,31 @@ namespace CyraTor.Protocol.Application
                 {
                     success = await SendMessageAsync(message);
                 }
+                if (success)
+                {
+                    if (request.IgnoreResponse)
+                        tcs.SetResult(new TalkResponse<TResponse>());
+                }
                 else
                 {
                     Logger.Error("Unable to send message!");
-                    // If the send fails and the reconnect also fails, the pending entry is
-                    // completed with a Disconnected error so that the await below returns instead
-                    // of hanging.
+                    // If the send fails and neither the reconnect nor the retry succeeds, the
+                    // request is completed with a Disconnected error so that the await below
+                    // returns instead of hanging.
                     var removed = _requestDictionary.TryRemove(request.RequestId, out ResponseTask responseTask);
                     if (removed)
                     {
                         CompleteResponseWithError(request.RequestId, responseTask);
+                    }
+                    else if (request.IgnoreResponse)
+                    {
+                        CompleteResponseWithError(request.RequestId, new ResponseTask
+                        {
+                            TaskCompletionSource = tcs,
+                            RequestType = request.Type,
+                            ResponseType = typeof(TResponse),
+                            ResponseBuilderType = typeof(TResponseBuilder)
+                        });
                     }
                 }
             }
@@ -750,6 +784,17 @@ namespace CyraTor.Protocol.Application
                         if (result.Success)
                         {
                             await SendReconcileAsync();
+                        }
+
+                        // Requests left in the reconcile table are completed with a Disconnected
+                        // error so that their callers do not keep waiting.
+                        foreach (var request in _reconcileRequestDictionary)
+                        {
+                            var removed = _reconcileRequestDictionary.TryRemove(request.Key, out ResponseTask responseTask);
+                            if (removed)
+                            {
+                                CompleteResponseWithError(request.Key, responseTask);
+                            }
                         }
                     }
                 }
