@@ -91,9 +91,9 @@ namespace CyraTor.Protocol
                     server.AddPorts(ServerPortTypes.Plain, plain);
                 }
 
-                // Add throws on a duplicate type; two names that both map to Unknown cannot be in
-                // the same response.
-                ServerList.Add(server.Type, server);
+                // A later entry of the same type replaces an earlier one; names that all map to
+                // Unknown share a single entry.
+                ServerList[server.Type] = server;
             }
         }
     }
