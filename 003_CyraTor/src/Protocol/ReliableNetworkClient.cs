@@ -161,6 +161,7 @@ namespace CyraTor.Protocol
                 // Unsubscribing first means no late data is fed to the reassembly buffer while
                 // closing.
                 client.OnDataReceived -= DataReceived;
+                _buffer.Clear();
 
                 if (client.IsConnected)
                     await client.CloseAsync();
