@@ -517,27 +517,27 @@ namespace CyraTor.Infrastructure
             };
             var response = await Client.SendMessageAsync<PBGetUserProfileRequest, PBGetUserProfileResponse, PBGetUserProfileResponse.Builder>(request);
             Logger.Info("Received PBGetUserProfileResponse UserId = {0}", userId);
-            PBProfile userPorfile = null;
+            PBProfile userProfile = null;
             // The caller's own profile is stored as a setting, not as a dialog. Only its avatar is
             // loaded here.
             if (response.Message.UserCount > 0)
             {
-                userPorfile = response.Message.UserList[0];
+                userProfile = response.Message.UserList[0];
                 if (UserId == userId)
                 {
-                    Storage.SettingsRepository.SaveSettings(userPorfile);
-                    await LoadAvatarAsync(userPorfile);
+                    Storage.SettingsRepository.SaveSettings(userProfile);
+                    await LoadAvatarAsync(userProfile);
                 }
                 else
                 {
-                    await UpdateDialogProfileAsync(userPorfile);
+                    await UpdateDialogProfileAsync(userProfile);
                 }
             }
             else if (response.Message.NotFoundUidCount > 0)
             {
                 Logger.Warn("Unable to find user {0} on server!", userId);
             }
-            return userPorfile;
+            return userProfile;
         }
 
         public async Task GetUserProfilesAsync(IList<ulong> profiles)
@@ -1057,18 +1057,18 @@ namespace CyraTor.Infrastructure
                 Message = new PBGetGroupProfileRequest.Builder().AddGid(groupId).Build(),
             };
             var groupProfileResponse = await Client.SendMessageAsync<PBGetGroupProfileRequest, PBGetGroupProfileResponse, PBGetGroupProfileResponse.Builder>(groupProfileRequest);
-            PBGroup groupPorfile = null;
+            PBGroup groupProfile = null;
             if (groupProfileResponse.Message.GroupCount > 0)
             {
-                groupPorfile = groupProfileResponse.Message.GroupList[0];
-                await UpdateDialogProfileAsync(groupPorfile);
-                await GetUserProfilesAsync(groupPorfile.Members.MemberList);
+                groupProfile = groupProfileResponse.Message.GroupList[0];
+                await UpdateDialogProfileAsync(groupProfile);
+                await GetUserProfilesAsync(groupProfile.Members.MemberList);
             }
             else if (groupProfileResponse.Message.NotFoundGidCount > 0)
             {
                 Logger.Warn("Unable to find group {0} on server!", groupId);
             }
-            return groupPorfile;
+            return groupProfile;
         }
 
         private async Task GetGroupProfilesAsync(IList<ulong> profiles)

@@ -15,7 +15,7 @@ namespace CyraTor.Views.Controls
     {
         public static readonly DependencyProperty IterationTimeProperty;
 
-        public static readonly DependencyProperty PropertyTypeProperty;
+        public static readonly DependencyProperty FixationTimeProperty;
 
         public static readonly DependencyProperty OffsetProperty;
 
@@ -26,9 +26,7 @@ namespace CyraTor.Views.Controls
         static LoopingListBox()
         {
             IterationTimeProperty = DependencyProperty.Register("IterationTime", typeof(TimeSpan), typeof(LoopingListBox), new PropertyMetadata(TimeSpan.FromSeconds(5)));
-            // Registered under the name "FixationTime". The field name does not match, but XAML
-            // and bindings use the registered name.
-            PropertyTypeProperty = DependencyProperty.Register("FixationTime", typeof(Duration), typeof(LoopingListBox), new PropertyMetadata(new Duration(TimeSpan.FromSeconds(7))));
+            FixationTimeProperty = DependencyProperty.Register("FixationTime", typeof(Duration), typeof(LoopingListBox), new PropertyMetadata(new Duration(TimeSpan.FromSeconds(7))));
             // Offset is shared with LoopPanel, so setting it here drives the panel's position.
             OffsetProperty = LoopPanel.OffsetProperty.AddOwner(typeof(LoopingListBox));
 
@@ -45,8 +43,8 @@ namespace CyraTor.Views.Controls
         [Description("Длительность остановки анимации после выбора пользователем элемента.")]
         public Duration FixationTime
         {
-            get { return (Duration)GetValue(PropertyTypeProperty); }
-            set { SetValue(PropertyTypeProperty, value); }
+            get { return (Duration)GetValue(FixationTimeProperty); }
+            set { SetValue(FixationTimeProperty, value); }
         }
 
         public LoopingListBox()

@@ -197,7 +197,7 @@ namespace CyraTor.Data.Providers
 
         public void AddMessage(ulong dialogId, ATMessage message)
         {
-            if (IsRepositoryExists(dialogId))
+            if (EnsureRepositoryExists(dialogId))
             {
                 MessageStorage[dialogId].AddMessage(message);
             }
@@ -205,7 +205,7 @@ namespace CyraTor.Data.Providers
 
         public void AddMessage(ulong dialogId, IEnumerable<ATMessage> messages)
         {
-            if (IsRepositoryExists(dialogId))
+            if (EnsureRepositoryExists(dialogId))
             {
                 MessageStorage[dialogId].AddMessage(messages);
             }
@@ -238,7 +238,7 @@ namespace CyraTor.Data.Providers
 
         public void UpdateMessage(ulong dialogId, ATMessage message)
         {
-            if (IsRepositoryExists(dialogId))
+            if (EnsureRepositoryExists(dialogId))
             {
                 MessageStorage[dialogId].UpdateMessage(message);
             }
@@ -274,7 +274,7 @@ namespace CyraTor.Data.Providers
         /// </summary>
         /// <param name="dialogId">Dialog id</param>
         /// <returns>Always true</returns>
-        private bool IsRepositoryExists(ulong dialogId)
+        private bool EnsureRepositoryExists(ulong dialogId)
         {
             if(MessageStorage.ContainsKey(dialogId))
             {

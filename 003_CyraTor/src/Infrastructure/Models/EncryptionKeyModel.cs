@@ -20,7 +20,7 @@ namespace CyraTor.Infrastructure.Models
         /// <summary>
         /// False while Rebind fills the model, so mapped values don't start a check.
         /// </summary>
-        private bool IsHandleHandlePropertyChanged { get; set; }
+        private bool IsHandlingPropertyChanged { get; set; }
 
         public Action IsValidAction { get; set; }
 
@@ -45,7 +45,7 @@ namespace CyraTor.Infrastructure.Models
                 // notification is raised for it.
                 if (SetProperty(ref _key, value))
                 {
-                    if (IsHandleHandlePropertyChanged)
+                    if (IsHandlingPropertyChanged)
                     {
                         _key = _key.FormatRegex("XXXX-XXXX-XXXX-XXXX-XXXX-XXXX-XXXX");
                         if (!string.IsNullOrWhiteSpace(_key))
@@ -112,7 +112,7 @@ namespace CyraTor.Infrastructure.Models
 
         private async void CheckKey()
         {
-            if (IsHandleHandlePropertyChanged)
+            if (IsHandlingPropertyChanged)
             {
                 await Check();
             }
@@ -161,7 +161,7 @@ namespace CyraTor.Infrastructure.Models
         /// </summary>
         public void Rebind<T>(T key = default(T))
         {
-            IsHandleHandlePropertyChanged = false;
+            IsHandlingPropertyChanged = false;
             HasError = null;
             if (key != null)
             {
@@ -173,7 +173,7 @@ namespace CyraTor.Infrastructure.Models
                 Reset();
                 DialogId = dialogId;
             }
-            IsHandleHandlePropertyChanged = true;
+            IsHandlingPropertyChanged = true;
         }
     }
 }

@@ -89,7 +89,7 @@ namespace CyraTor.Infrastructure.Services
         {
             if (LatestVersion != null)
             {
-                await DownloadMsi(GetDownloadUri());
+                await DownloadInstaller(GetDownloadUri());
             }
         }
 
@@ -119,7 +119,7 @@ namespace CyraTor.Infrastructure.Services
             return false;
         }
 
-        private Task DownloadMsi(Uri uri)
+        private Task DownloadInstaller(Uri uri)
         {
             _isDownloading = !IsUpdateDownloaded();
             if (_isDownloading)

@@ -77,23 +77,23 @@ namespace CyraTor.Infrastructure.ViewModels {
             } else if (args.ListId == PBUserListId.Blocked) {
                 // The list is the whole blocked set: listed contacts not yet blocked become
                 // blocked, and blocked contacts absent from it are unblocked.
-                var nowContacts = this.Contacts.Where(c => args.List.Contains(c.ContactId) && !c.IsBlocked).ToList();
-                var lastContacts = this.Contacts.Except(nowContacts).Where(c => c.IsBlocked && !args.List.Contains(c.ContactId)).ToList();
+                var newlyBlocked = this.Contacts.Where(c => args.List.Contains(c.ContactId) && !c.IsBlocked).ToList();
+                var newlyUnblocked = this.Contacts.Except(newlyBlocked).Where(c => c.IsBlocked && !args.List.Contains(c.ContactId)).ToList();
 
-                foreach (var contact in nowContacts) {
+                foreach (var contact in newlyBlocked) {
                     contact.IsBlocked = true;
                 }
 
-                foreach (var contact in lastContacts) {
+                foreach (var contact in newlyUnblocked) {
                     contact.IsBlocked = false;
                 }
             } else if (args.ListId == PBUserListId.Deleted) {
                 // Matches are copied to a list first so removal does not alter the sequence being
                 // enumerated.
-                var ids = this.Contacts.Where(c => args.List.Contains(c.ContactId)).ToList();
+                var removedContacts = this.Contacts.Where(c => args.List.Contains(c.ContactId)).ToList();
 
-                foreach (var id in ids) {
-                    this.Contacts.Items.Remove(id);
+                foreach (var contact in removedContacts) {
+                    this.Contacts.Items.Remove(contact);
                 }
             }
         }

@@ -192,7 +192,7 @@ namespace CyraTor.Infrastructure.ViewModels
             this.EventAggregator.GetEvent<SocialSourceConnectedEvent>().Subscribe(this.ProcessSocialSourceConnectedEvent, ThreadOption.UIThread);
             this.EventAggregator.GetEvent<SocialSourceDisconnectedEvent>().Subscribe(this.ProcessSocialSourceDisconnectedEvent, ThreadOption.UIThread);
             this.EventAggregator.GetEvent<ContactsSortOrderChangedEvent>().Subscribe(this.ProcessContactsSortOrderChangedEvent, ThreadOption.UIThread);
-            this.EventAggregator.GetEvent<InviteSendEvent>().Subscribe(this.ProcessInviteSendEventEvent, ThreadOption.UIThread);
+            this.EventAggregator.GetEvent<InviteSendEvent>().Subscribe(this.ProcessInviteSendEvent, ThreadOption.UIThread);
         }
 
         /// <summary>
@@ -367,7 +367,7 @@ namespace CyraTor.Infrastructure.ViewModels
             }
         }
 
-        private void ProcessInviteSendEventEvent(InviteSendEventArgs args)
+        private void ProcessInviteSendEvent(InviteSendEventArgs args)
         {
             // Matches on both source and external id, because the same id may occur in different
             // networks.
@@ -394,7 +394,7 @@ namespace CyraTor.Infrastructure.ViewModels
             EventAggregator.GetEvent<SocialSourceConnectedEvent>().Unsubscribe(ProcessSocialSourceConnectedEvent);
             EventAggregator.GetEvent<SocialSourceDisconnectedEvent>().Unsubscribe(ProcessSocialSourceDisconnectedEvent);
             EventAggregator.GetEvent<ContactsSortOrderChangedEvent>().Unsubscribe(ProcessContactsSortOrderChangedEvent);
-            EventAggregator.GetEvent<InviteSendEvent>().Unsubscribe(ProcessInviteSendEventEvent);
+            EventAggregator.GetEvent<InviteSendEvent>().Unsubscribe(ProcessInviteSendEvent);
             this.Contacts.Items.Clear();
             this.Contacts.Dispose();
         }

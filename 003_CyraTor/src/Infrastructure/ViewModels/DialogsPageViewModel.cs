@@ -225,8 +225,8 @@ namespace CyraTor.Infrastructure.ViewModels
             var nameResolver = ServiceLocator.Current.GetInstance<GroupNameResolver>();
 
             var contacts = Storage.DialogRepository.GetContactList().ToList();
-            var emptyContact = Storage.GetProfile(0ul);
-            contacts.Add(emptyContact);
+            var ownProfile = Storage.GetProfile(0ul);
+            contacts.Add(ownProfile);
 
             cancellationToken.ThrowIfCancellationRequested();
 

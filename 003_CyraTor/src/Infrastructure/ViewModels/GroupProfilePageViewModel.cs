@@ -484,8 +484,8 @@ namespace CyraTor.Infrastructure.ViewModels
             {
                 if (Contacts.Count > Dialog.Group.Members.MemberCount)
                 {
-                    var present = Contacts.Where((c) => !Dialog.Group.Members.MemberList.Contains(c.ContactId)).ToList();
-                    foreach (var c in present)
+                    var departed = Contacts.Where((c) => !Dialog.Group.Members.MemberList.Contains(c.ContactId)).ToList();
+                    foreach (var c in departed)
                     {
                         Contacts.Items.Remove(c);
                     }

@@ -301,9 +301,9 @@ namespace CyraTor.Infrastructure.ViewModels
                 this.Playbacks,
                 Settings.HasPlayback ? Settings.Playback : string.Empty
                 );
-            UpdatedPlayback(false);
+            UpdatePlayback(false);
         }
-        private void UpdatedPlayback(bool save)
+        private void UpdatePlayback(bool save)
         {
             // The placeholder is skipped here for the same reason as in UpdateCamera.
             if (SelectedPlayback.Name != AppResources.SettingsHardwareNotFound)
@@ -392,7 +392,7 @@ namespace CyraTor.Infrastructure.ViewModels
             switch (propertyName)
             {
                 case "SelectedPlayback":
-                    UpdatedPlayback(true);
+                    UpdatePlayback(true);
                     break;
                 case "AutoPlayback":
                     // Values are written to the entry whose id equals the stored current playback

@@ -133,12 +133,12 @@ namespace CyraTor.Protocol.Transport
         {
             bool result = true;
 
-            byte[] rootPublicKey = @"0a2e0802 12200b3d 51764259 8b2dd88f 49049c8b 2ab27d3c bc3151fd 8e0c7d15 50a293d7 26f41d7a
+            byte[] rootCertificate = @"0a2e0802 12200b3d 51764259 8b2dd88f 49049c8b 2ab27d3c bc3151fd 8e0c7d15 50a293d7 26f41d7a
               ffb45525 0a058568 12200b3d 51764259 8b2dd88f 49049c8b 2ab27d3c bc3151fd 8e0c7d15 50a293d7
               26f41a40 bbc5f81a 53e5b5f2 5d4aeaae f5407b6b c7d27a44 a25574b9 68b8cec5 ade94fa3 41e6f55a
               bc6eec60 591dbce8 1eee0c6c 949809b3 d4b6d7fa 47610c7f dd550803"
                 .Replace(" ", string.Empty).Replace("\r", string.Empty).Replace("\n", string.Empty).GetHexBytes();
-            var signedCertificate = CERSignedCertificate.ParseFrom(rootPublicKey);
+            var signedCertificate = CERSignedCertificate.ParseFrom(rootCertificate);
             var certificate = CERCertificate.ParseFrom(signedCertificate.Certificate);
 
             for (int i = chain.CertificateCount - 1; i >= 0; i--)
