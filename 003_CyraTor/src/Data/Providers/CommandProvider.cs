@@ -80,12 +80,12 @@ namespace CyraTor.Data.Providers
 
     private void OnShowUserProfileExecute(object profileId)
     {
-      INavigationService regionManager = ServiceLocator.Current.GetInstance<INavigationService>();
-      regionManager.Navigate("Profile", new NavigationParameters() { { "ProfileId", profileId } });
+      INavigationService navigationService = ServiceLocator.Current.GetInstance<INavigationService>();
+      navigationService.Navigate("Profile", new NavigationParameters() { { "ProfileId", profileId } });
     }      private void OnShowGroupProfileExecute(object profileId)
     {
-      INavigationService regionManager = ServiceLocator.Current.GetInstance<INavigationService>();
-      regionManager.Navigate("GroupProfile", new NavigationParameters() { { "ProfileId", profileId } });
+      INavigationService navigationService = ServiceLocator.Current.GetInstance<INavigationService>();
+      navigationService.Navigate("GroupProfile", new NavigationParameters() { { "ProfileId", profileId } });
     }
 
     private void OnShowSupportDialogExecute()
@@ -110,14 +110,14 @@ namespace CyraTor.Data.Providers
 
     private void OnShowDocumentExecute(string document)
     {
-      INavigationService regionManager = ServiceLocator.Current.GetInstance<INavigationService>();
-      regionManager.Navigate("Browser", new NavigationParameters() { { "Document", document } });
+      INavigationService navigationService = ServiceLocator.Current.GetInstance<INavigationService>();
+      navigationService.Navigate("Browser", new NavigationParameters() { { "Document", document } });
     }
     private void OnAddContactExecute()
     {
-      INavigationService regionManager = ServiceLocator.Current.GetInstance<INavigationService>();
+      INavigationService navigationService = ServiceLocator.Current.GetInstance<INavigationService>();
       // The explicit cast picks the NavigationParameters overload of Navigate for a null argument.
-      regionManager.Navigate("AddContact", (NavigationParameters)null);
+      navigationService.Navigate("AddContact", (NavigationParameters)null);
     }
 
     private void OnCreateDialogExecute()

@@ -82,15 +82,15 @@ namespace CyraTor.Infrastructure.Models
         {
             await Task.Run(() =>
             {
-                var stor = ServiceLocator.Current.GetInstance<IStorageProvider>();
-                var icn = stor.ImageRepository.GetImage(_avatarSource);
-                if (icn != null)
+                var storage = ServiceLocator.Current.GetInstance<IStorageProvider>();
+                var image = storage.ImageRepository.GetImage(_avatarSource);
+                if (image != null)
                 {
                     // LoadThumb, true by default, picks the thumbnail bytes over the full image.
                     if (LoadThumb)
-                        Avatar = icn.ThumbData.ToByteArray().AsImageSource();
+                        Avatar = image.ThumbData.ToByteArray().AsImageSource();
                     else
-                        Avatar = icn.Data.ToByteArray().AsImageSource();
+                        Avatar = image.Data.ToByteArray().AsImageSource();
                 }
             });
         }

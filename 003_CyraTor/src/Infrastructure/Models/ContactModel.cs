@@ -140,9 +140,9 @@ namespace CyraTor.Infrastructure.Models
         public override void Rebind()
         {
             base.Rebind();
-            var iden = _contactId;
+            var id = _contactId;
             _contactId = 0;
-            ContactId = iden;
+            ContactId = id;
         }
     }
 }

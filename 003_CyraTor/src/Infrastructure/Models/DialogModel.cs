@@ -124,9 +124,9 @@ namespace CyraTor.Infrastructure.Models
         public override void Rebind()
         {
             base.Rebind();
-            var iden = _dialogId;
+            var id = _dialogId;
             _dialogId = 0;
-            DialogId = iden;
+            DialogId = id;
         }
 
     }

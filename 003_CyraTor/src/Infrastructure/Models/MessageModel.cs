@@ -72,9 +72,9 @@ namespace CyraTor.Infrastructure.Models
         /// </summary>
         public void Rebind()
         {
-            var iden = _authorId;
+            var id = _authorId;
             _authorId = 0;
-            AuthorId = iden;
+            AuthorId = id;
         }
 
         /// <summary>

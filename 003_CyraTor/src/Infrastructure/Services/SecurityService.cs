@@ -72,11 +72,11 @@ namespace CyraTor.Infrastructure.Services
         /// </summary>
         public bool IsValidKeyForStamp(EncryptionKey key, byte[] stamp)
         {
-            ByteString el = ByteString.CopyFrom(stamp);
-            if (!el.IsEmptyOrZero())
+            ByteString stampBytes = ByteString.CopyFrom(stamp);
+            if (!stampBytes.IsEmptyOrZero())
             {
-                byte[] res2 = Decrypt(stamp, key);
-                if (res2 != null)
+                byte[] decrypted = Decrypt(stamp, key);
+                if (decrypted != null)
                 {
                     key.Stamp = stamp;
                     return true;

@@ -78,17 +78,17 @@ namespace CyraTor.Infrastructure.ViewModels {
             if (DialogId == args.DialogId) {
                 // The lookup is deferred. It is safe because the loop changes only item
                 // properties, not the collection.
-                var item = Messages.Where<MessageModel>(m => args.Messages.Contains(m.MessageId));
-                foreach (var i in item) {
+                var messages = Messages.Where<MessageModel>(m => args.Messages.Contains(m.MessageId));
+                foreach (var message in messages) {
                     switch (args.Status) {
                         // Deleted currently gets the same assignment as Received and Read. Any
                         // other status is ignored.
                         case MessageStatus.Received:
                         case MessageStatus.Read:
-                            i.MessageStatus = args.Status;
+                            message.MessageStatus = args.Status;
                             break;
                         case MessageStatus.Deleted:
-                            i.MessageStatus = args.Status;
+                            message.MessageStatus = args.Status;
                             break;
                         default:
                             break;
@@ -124,10 +124,10 @@ namespace CyraTor.Infrastructure.ViewModels {
                 // Only after the current user entered the key are stored messages decrypted. The
                 // existing models are remapped in place so the bound items update.
                 if (args.EncryptionKey.EncryptionKeyEnteredMemberList.Contains(actionCenter.ShellContext.UserId)) {
-                    var es = Messages.Where(m => !m.Content.IsDecrypted && Arrays.AreEqual(m.Stamp, args.Message.EncryptionStamp.ToByteArray()));
-                    foreach (var me in es) {
-                        ATMessage atmessage = actionCenter.Storage.GetMessage(DialogId, me.MessageId);
-                        Mapper.Map<ATMessage, MessageModel>(atmessage, me);
+                    var undecrypted = Messages.Where(m => !m.Content.IsDecrypted && Arrays.AreEqual(m.Stamp, args.Message.EncryptionStamp.ToByteArray()));
+                    foreach (var model in undecrypted) {
+                        ATMessage stored = actionCenter.Storage.GetMessage(DialogId, model.MessageId);
+                        Mapper.Map<ATMessage, MessageModel>(stored, model);
                     }
                 }
             }

@@ -104,7 +104,7 @@ namespace CyraTor.Data.Mapping.Profiles
                     });
 
                     var storageProvider = ServiceLocator.Current.GetInstance<IStorageProvider>();
-                    var contactStatusService = ServiceLocator.Current.GetInstance<ILocalizationService>();
+                    var localizationService = ServiceLocator.Current.GetInstance<ILocalizationService>();
                     string mailAddress = string.Empty;
 
                     // Pending entries from local settings are added only when the mapped profile
@@ -134,7 +134,7 @@ namespace CyraTor.Data.Mapping.Profiles
 
                     foreach (var contact in dest.Contacts)
                     {
-                        contact.Name = contactStatusService.GetContactTypeName((ContactTypes)contact.Type);
+                        contact.Name = localizationService.GetContactTypeName((ContactTypes)contact.Type);
 
                         // Deletion is allowed only on the signed-in user's own profile; this
                         // overrides the CanDelete value set by the PBAuthorizedContact map.
@@ -215,12 +215,12 @@ namespace CyraTor.Data.Mapping.Profiles
                         CanCopy = false,
                     });
 
-                    var contactTypeService = ServiceLocator.Current.GetInstance<ILocalizationService>();
+                    var localizationService = ServiceLocator.Current.GetInstance<ILocalizationService>();
                     foreach (var contact in dest.Contacts)
                     {
                         // Names are filled after all entries are added so each one, including the
                         // source entry, gets a localized type name.
-                        contact.Name = contactTypeService.GetContactTypeName(contact.Type);
+                        contact.Name = localizationService.GetContactTypeName(contact.Type);
                     }
                 });
 
