@@ -67,7 +67,7 @@ namespace CyraTor.Extensions
 		/// </summary>
 		public static bool IsSystemCreated(this ulong dialogId)
 		{
-			return dialogId == 901UL ||
+			return dialogId == GroupDialog ||
 			       dialogId == 902UL ||
 			       dialogId == 903UL;
 		}

@@ -96,9 +96,9 @@ namespace CyraTor.Infrastructure
                     Logger.Info("Getting account data completed");
                 }
                 var profile = Storage.SettingsRepository.GetSettings<PBProfile, PBProfile.Builder>();
-                // A contact of Type 1 is taken as the login identity; it is used only for the
+                // A phone contact is taken as the login identity; it is used only for the
                 // debug line below.
-                var contact = profile.Contacts.ContactList.Where(c => c.Type == 1).FirstOrDefault();
+                var contact = profile.Contacts.ContactList.Where(c => c.Type == (uint)ContactTypes.Phone).FirstOrDefault();
                 if (contact != null)
                 {
                     Logger.Debug("------- Authorized user id='{0}', publicId='{1}', loginId='{2}' -------",
@@ -1441,7 +1441,7 @@ namespace CyraTor.Infrastructure
         {
             var result = new ExecutionResult<ATDialog>();
             result.Error = ErrorTypes.Failed;
-            if (source.Did == 901ul || source.Did == 903ul)
+            if (source.Did == ATDialogExtensions.GroupDialog || source.Did == 903ul)
             {
                 if (source.HasGroup && source.Group.HasMembers && source.Group.Members.MemberCount > 1)
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Input;
+using CyraTor.Extensions;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.Services;
@@ -126,7 +127,7 @@ namespace CyraTor.Data.Providers
       // The Dialogs view is shown first, then dialog 901 is selected, so the view exists when the
       // selection event arrives.
       eventAggregator.GetEvent<ShowViewEvent>().Publish(new ShowViewEventArgs() { ViewType = ViewTypes.Dialogs });
-      eventAggregator.GetEvent<DialogSelectedEvent>().Publish(new DialogSelectedEventArgs() { DialogId = 901 });
+      eventAggregator.GetEvent<DialogSelectedEvent>().Publish(new DialogSelectedEventArgs() { DialogId = ATDialogExtensions.GroupDialog });
     }
   }
 }

@@ -299,7 +299,7 @@ namespace CyraTor.Data.Providers
             // For dialog ids other than these three, the content text stays unset.
             switch(dialogId)
             {
-                case 901:
+                case ATDialogExtensions.GroupDialog:
                     content.Text = MessageType.CreateDialog.ToString();
                     break;
                 case 902:

@@ -32,9 +32,9 @@ namespace CyraTor.Infrastructure.ViewModels
             var profile = Storage.GetProfile(0);
             if (profile.HasContacts)
             {
-                // Existing contacts of type 2 are collected so a duplicate address is rejected
+                // Existing e-mail contacts are collected so a duplicate address is rejected
                 // before any request.
-                this._emails.AddRange(profile.Contacts.ContactList.Where(c => c.Type == 2u).Select(c => c.Contact));
+                this._emails.AddRange(profile.Contacts.ContactList.Where(c => c.Type == (uint)ContactTypes.Email).Select(c => c.Contact));
             }
         }
 

@@ -310,7 +310,7 @@ namespace CyraTor.Infrastructure.ViewModels
             // Ends the session and deletes the draft before the new dialog is shown.
             OnCancelExecute();
 
-            if (DialogId == 901ul || DialogId == 903ul)
+            if (DialogId == ATDialogExtensions.GroupDialog || DialogId == 903ul)
             {
                 // A dialog id equal to the current user's id is not opened.
                 if (dialogId != Storage.UserId)

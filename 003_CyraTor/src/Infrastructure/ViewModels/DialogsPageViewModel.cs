@@ -389,7 +389,7 @@ namespace CyraTor.Infrastructure.ViewModels
         {
             EventAggregator.GetEvent<DialogSelectedEvent>().Publish(new DialogSelectedEventArgs
             {
-                DialogId = 901ul,
+                DialogId = ATDialogExtensions.GroupDialog,
                 SenderId = ViewId
             });
         }

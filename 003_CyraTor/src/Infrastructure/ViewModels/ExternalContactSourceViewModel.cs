@@ -164,10 +164,10 @@ namespace CyraTor.Infrastructure.ViewModels
                 // Counts profile contacts of the listed types only. Any nonzero count means
                 // external contacts exist, so Add is not offered.
                 var count = storage.GetProfile().Contacts.ContactList
-                                     .Where(c => c.Type == 3u
-                                                  || c.Type == 5u
-                                                  || c.Type == 4u
-                                                  || c.Type == 7u)
+                                     .Where(c => c.Type == (uint)ContactTypes.Facebook
+                                                  || c.Type == (uint)ContactTypes.Google
+                                                  || c.Type == (uint)ContactTypes.Twitter
+                                                  || c.Type == (uint)ContactTypes.Vk)
                                      .Count();
                 if (count == 0)
                 {

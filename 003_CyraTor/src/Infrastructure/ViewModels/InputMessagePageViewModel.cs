@@ -113,7 +113,7 @@ namespace CyraTor.Infrastructure.ViewModels
                         }
                     }
                     else
-                        if (DialogId == 901ul || DialogId == 903ul)
+                        if (DialogId == ATDialogExtensions.GroupDialog || DialogId == 903ul)
                         {
                             if (!string.IsNullOrWhiteSpace(this.MessageText))
                                 this.ButtonText = AppResources.MainInputButtonSend;
@@ -232,7 +232,7 @@ namespace CyraTor.Infrastructure.ViewModels
 
             if (IsInCreateMode)
             {
-                if (DialogId == 901ul || DialogId == 903ul)
+                if (DialogId == ATDialogExtensions.GroupDialog || DialogId == 903ul)
                 {
                     ButtonText = AppResources.MainInputButtonCreate;
                     Watermark = AppResources.MainDialogsCreateDialogWatermark;
@@ -397,7 +397,7 @@ namespace CyraTor.Infrastructure.ViewModels
                         }
                         else if (members.Count > 2)
                         {
-                            if (DialogId == 901ul)
+                            if (DialogId == ATDialogExtensions.GroupDialog)
                             {
                                 // For id 901 an existing untitled, unencrypted group with the same
                                 // members is reused instead of creating another. Equal counts plus
