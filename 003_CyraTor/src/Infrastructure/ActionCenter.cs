@@ -1453,7 +1453,6 @@ namespace CyraTor.Infrastructure
                         // marked as having entered it.
                         if (source.KeyCount == 1)
                         {
-                            var builder = destination.ToBuilder();
                             destination = destination.ToBuilder().AddKey(source.KeyList.First().ToBuilder().AddEncryptionKeyEnteredMember(UserId)).Build();
                             Storage.DialogRepository.UpdateDialog(destination);
                         }

@@ -55,7 +55,7 @@ namespace CyraTor.Desktop.Providers
             var result = new List<HardwareModel>();
 
             DsDevice[] devices;
-            devices = devices = DsDevice.GetDevicesOfCat(FilterCategory.VideoInputDevice);
+            devices = DsDevice.GetDevicesOfCat(FilterCategory.VideoInputDevice);
             foreach (var device in devices)
             {
                 // Cameras are listed without a current device; IsCurrent is always false.

@@ -87,7 +87,7 @@ namespace CyraTor.Data.Entities
             // Parsing happens only once; later calls return the cached message.
             if (Data == null)
             {
-                Data = (TMessage)new TBuilder().MergeFrom(SerializedData).BuildParsed();
+                Data = new TBuilder().MergeFrom(SerializedData).BuildParsed();
             }
             return this;
         }

@@ -29,7 +29,7 @@ namespace CyraTor.Infrastructure.Extensions
                 timer.Tag = 1UL;
 
                 // Await tick timout
-                await TaskExt.Delay((int)timer.Interval.Seconds);
+                await TaskExt.Delay(timer.Interval.Seconds);
             }
         }
 

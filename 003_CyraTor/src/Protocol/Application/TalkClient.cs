@@ -120,14 +120,6 @@ namespace CyraTor.Protocol.Application
                         }
                         else
                         {
-                            var updatedSessionSettings = new ATSessionSettings.Builder
-                            {
-                                Locale = sessionSettings.Locale,
-                                Secure = sessionSettings.Secure,
-                                ConfigVersion = ProtocolVersion.ConfigVersion,
-                                Config = response.Message.Config
-                            }.Build();
-
                             // Rebuilding from the stored settings keeps Locale and Secure, and
                             // replaces only Config and ConfigVersion.
                             sessionSettings =
@@ -630,7 +622,7 @@ namespace CyraTor.Protocol.Application
                    TaskCompletionSource = tcs,
                    RequestType = request.Type,
                    ResponseType = typeof(TResponse),
-                   ResponseBuilderType = Type.GetTypeFromHandle(typeof(TResponseBuilder).TypeHandle)
+                   ResponseBuilderType = typeof(TResponseBuilder)
                });
             }
 

@@ -134,7 +134,7 @@ namespace CyraTor.Data.Mapping.Profiles
 
                     foreach (var contact in dest.Contacts)
                     {
-                        contact.Name = localizationService.GetContactTypeName((ContactTypes)contact.Type);
+                        contact.Name = localizationService.GetContactTypeName(contact.Type);
 
                         // Deletion is allowed only on the signed-in user's own profile; this
                         // overrides the CanDelete value set by the PBAuthorizedContact map.

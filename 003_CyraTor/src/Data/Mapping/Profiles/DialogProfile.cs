@@ -109,7 +109,7 @@ namespace CyraTor.Data.Mapping.Profiles
             {
                 // The same resolver instance serves both groups and person names; the cast relies
                 // on it also being a FullNameResolver.
-                return ((FullNameResolver)NameResolver).Resolve(src.Profile);
+                return NameResolver.Resolve(src.Profile);
             }
         }
 
@@ -148,7 +148,7 @@ namespace CyraTor.Data.Mapping.Profiles
             // must hold each Uid once.
             var contacts = storageProvider.DialogRepository.GetContactList()
                 .Where(c => src.Members.MemberList.Contains(c.Uid))
-                .Select(c => new { Id = c.Uid, Name = ((FullNameResolver)NameResolver).Resolve(c) });
+                .Select(c => new { Id = c.Uid, Name = NameResolver.Resolve(c) });
             foreach (var c in contacts)
             {
                 dest.Contacts.Add(c.Id, c.Name);
