@@ -8,7 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace CyraTor.Protocol.Application {
   
   /// <summary>
-  /// Upload.proto: the requests and responses of the upload socket (UploadClient in ProtocelClient.cs). One request is
+  /// Upload.proto: the requests and responses of the upload socket (UploadClient in ProtocolClient.cs). One request is
   /// outstanding at a time; every top-level field is optional and exactly one is set.
   /// </summary>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
