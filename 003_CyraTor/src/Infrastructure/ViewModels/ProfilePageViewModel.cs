@@ -288,10 +288,10 @@ namespace CyraTor.Infrastructure.ViewModels {
             // CanExecute is true only while no contact of that network exists yet, so each social
             // account can be linked at most once. UpdateCommands must be called after Contacts
             // changes, or the buttons keep stale state.
-            AddFacebookContactCommand = new DelegateCommand<string>(OnAddContactExecute, type => !IsSocialNetworkAvailable(ContactTypes.Facebook));
-            AddGoogleContactCommand = new DelegateCommand<string>(OnAddContactExecute, type => !IsSocialNetworkAvailable(ContactTypes.Google));
-            AddTwitterContactCommand = new DelegateCommand<string>(OnAddContactExecute, type => !IsSocialNetworkAvailable(ContactTypes.Twitter));
-            AddVkContactCommand = new DelegateCommand<string>(OnAddContactExecute, type => !IsSocialNetworkAvailable(ContactTypes.Vk));
+            AddFacebookContactCommand = new DelegateCommand<string>(OnAddContactExecute, type => !HasContactOfType(ContactTypes.Facebook));
+            AddGoogleContactCommand = new DelegateCommand<string>(OnAddContactExecute, type => !HasContactOfType(ContactTypes.Google));
+            AddTwitterContactCommand = new DelegateCommand<string>(OnAddContactExecute, type => !HasContactOfType(ContactTypes.Twitter));
+            AddVkContactCommand = new DelegateCommand<string>(OnAddContactExecute, type => !HasContactOfType(ContactTypes.Vk));
             CopyContactCommand = new DelegateCommand<UserContactModel>(OnCopyContactExecute);
             DeleteContactCommand = new DelegateCommand<UserContactModel>(OnDeleteContactExecute);
             ConfirmContactCommand = new DelegateCommand<UserContactModel>(OnConfirmContactExecute);
@@ -417,7 +417,7 @@ namespace CyraTor.Infrastructure.ViewModels {
         /// Checks whether a contact of the given type already exists. It is used negatively in the
         /// add-social command guards.
         /// </summary>
-        private bool IsSocialNetworkAvailable(ContactTypes type) {
+        private bool HasContactOfType(ContactTypes type) {
             return Contacts != null && Contacts.Where(c => c.Type == type).Any();
         }
 
