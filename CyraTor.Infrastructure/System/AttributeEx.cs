@@ -14,8 +14,7 @@ namespace System
             var elementTypeInfo = elementType.GetTypeInfo();
             // Throws AmbiguousMatchException if the attribute appears more than once.
             var customAttribute = elementTypeInfo.GetCustomAttribute(attributeType);
-            var isDefined = customAttribute != null;
-            return isDefined;
+            return customAttribute != null;
         }
     }
 }

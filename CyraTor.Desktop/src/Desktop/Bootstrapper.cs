@@ -33,9 +33,7 @@ namespace CyraTor.Desktop
 
         protected override DependencyObject CreateShell()
         {
-            var shell = Container.Resolve<AppShell>();
-
-            return shell;
+            return Container.Resolve<AppShell>();
 
         }
         protected override void InitializeShell()

@@ -172,8 +172,7 @@ namespace CyraTor.Infrastructure
         {
             if (NotificationCenter.Notify(NotificationTypes.ConfirmLogoutAction) == NotificationResult.Yes)
             {
-                var result = await DisconnectAsync(false);
-                return result;
+                return await DisconnectAsync(false);
             }
             return false;
         }
@@ -203,8 +202,7 @@ namespace CyraTor.Infrastructure
             });
             var regionManager = ServiceLocator.Current.GetInstance<IRegionManager>();
             regionManager.DeactivateAll("MainRegion");
-            var result = await TaskExt.RunAsync(PerformDisconnectAsync, isCleanup);
-            return result;
+            return await TaskExt.RunAsync(PerformDisconnectAsync, isCleanup);
         }
 
         /// <summary>
@@ -1114,8 +1112,7 @@ namespace CyraTor.Infrastructure
 
         public async Task<ExecutionResult<PBGroup>> JoinGroupAsync(ulong groupId, ulong userId)
         {
-            var result = await JoinGroupAsync(groupId, new ulong[] { userId });
-            return result;
+            return await JoinGroupAsync(groupId, new ulong[] { userId });
         }
 
         public async Task<ExecutionResult<PBGroup>> JoinGroupAsync(ulong groupId, IList<ulong> members)

@@ -226,14 +226,12 @@ namespace CyraTor.Infrastructure
 
         public async Task<ExecutionResult<ATImage>> UploadAvatarAsync(ATImage image, EncryptionKey encryptionKey)
         {
-            var result = await UploadClient.UploadAvatarAsync(image, encryptionKey);
-            return result;
+            return await UploadClient.UploadAvatarAsync(image, encryptionKey);
         }
 
         public async Task<ExecutionResult<string>> UploadFileAsync(UploadFileType type, string path, EncryptionKey encryptionKey)
         {
-            var result = await UploadClient.UploadFileAsync(type, path, encryptionKey);
-            return result;
+            return await UploadClient.UploadFileAsync(type, path, encryptionKey);
         }
 
         public async Task<TalkResponse<TResponse>> SendMessageAsync<TRequest, TResponse, TResponseBuilder>(TalkRequest<TRequest> request)

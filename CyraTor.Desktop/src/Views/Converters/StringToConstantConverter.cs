@@ -26,8 +26,7 @@ namespace CyraTor.Views.Converters
                 // calling assembly and mscorlib.
                 var classType = Type.GetType(className);
                 var constantFi = classType.GetField(fieldName);
-                var constantValue = (string)constantFi.GetRawConstantValue();
-                return constantValue;
+                return (string)constantFi.GetRawConstantValue();
             }
             catch (Exception)
             {

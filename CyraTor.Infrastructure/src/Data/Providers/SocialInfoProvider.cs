@@ -80,8 +80,7 @@ namespace CyraTor.Data.Providers
     public async Task<ExecutionResult> DeauthorizeAsync(ContactTypes type)
     {
       var provider = GetProvider(type);
-      var result = await provider.DeauthorizeAsync(ContactTypes.Id);
-      return result;
+      return await provider.DeauthorizeAsync(ContactTypes.Id);
     }
 
     public async Task<ExecutionResult<IList<SocialContact>>> GetContactsAsync(ContactTypes type)

@@ -54,8 +54,7 @@ namespace CyraTor.Infrastructure.Services
             ViewModelLocationProvider.SetDefaultViewTypeToViewModelTypeResolver(viewType =>
             {
                 var viewModelTypeName = string.Format(CultureInfo.InvariantCulture, viewModelTypeNameTemplate, viewType.Name);
-                var viewModelType = Type.GetType(viewModelTypeName);
-                return viewModelType;
+                return Type.GetType(viewModelTypeName);
             });
         }
 

@@ -114,8 +114,7 @@ namespace CyraTor.Infrastructure.Services
             {
                 return null;
             }
-            byte[] result = Aes128CbcCipher.Decrypt(encryptionKey.Key, components.iv, components.ciphertext);
-            return result;
+            return Aes128CbcCipher.Decrypt(encryptionKey.Key, components.iv, components.ciphertext);
         }
 
         /// <summary>

@@ -688,8 +688,7 @@ namespace CyraTor.Protocol.Application
             cos.WriteRawVarint32(serializedSize);
             inputMessage.WriteTo(cos);
         
-            var success = await SendRequestAsync(appPayload);
-            return success;
+            return await SendRequestAsync(appPayload);
         }
 
         private async void MessageArrivedHandler(AtlsResponse response)

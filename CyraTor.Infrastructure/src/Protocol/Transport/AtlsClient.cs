@@ -433,8 +433,7 @@ namespace CyraTor.Protocol.Transport
         private SECSecureResponse ProcessSecureResponse(SECEncryptedMessage encryptedMessage)
         {
             var decoded = decryptor.Decode(encryptedMessage);
-            var response = SECSecureResponse.ParseFrom(decoded);
-            return response;
+            return SECSecureResponse.ParseFrom(decoded);
         }
     }
 }

@@ -107,9 +107,7 @@ namespace CyraTor.Data.Providers.Social
         {
             var actionCenter = ServiceLocator.Current.GetInstance<ActionCenter>();
             var addressBook = contacts.Select(c => c.ContactId).ToList();
-            var addressResult = await actionCenter.SendAddressBookAsync(Type, addressBook);
-
-            return addressResult;
+            return await actionCenter.SendAddressBookAsync(Type, addressBook);
         }
 
         public virtual Task<ExecutionResult> DeauthorizeAsync(ContactTypes type = ContactTypes.Id)
