@@ -44,15 +44,15 @@ namespace CyraTor.Views
             if (e.OriginalSource is FrameworkElement)
             {
                 FrameworkElement source = e.OriginalSource as FrameworkElement;
-                bool isToggleButton = source.TemplatedParent != null && (source.TemplatedParent is ToggleButton || source.TemplatedParent is Button);
+                bool isButton = source.TemplatedParent != null && (source.TemplatedParent is ToggleButton || source.TemplatedParent is Button);
 
-                if (!isToggleButton)
+                if (!isButton)
                 {
                     Button button = ControlHelper.FindVisualParent<Button>(source);
-                    isToggleButton = button != null && button.Command != null;
+                    isButton = button != null && button.Command != null;
                 }
 
-                if (isToggleButton)
+                if (isButton)
                 {
                     e.Handled = false;
                 }

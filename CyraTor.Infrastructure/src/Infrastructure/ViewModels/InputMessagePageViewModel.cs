@@ -542,8 +542,8 @@ namespace CyraTor.Infrastructure.ViewModels
                 // Dialog id plus the current time in milliseconds gives each recording its own
                 // hashed file name. The folder path is joined without a separator, so
                 // TemporaryFolder must end with one.
-                string tempDatetime = string.Format("Audio-Record-{0}-{1}.wav", DialogId, DateTime.Now.Subtract(DateTime.MinValue).TotalMilliseconds.ToString());
-                this._recordPath = string.Format("{0}{1}", ServiceLocator.Current.GetInstance<IApplicationInfoProvider>().TemporaryFolder, DesktopExtensions.CalculateMD5Hash(tempDatetime));
+                string recordName = string.Format("Audio-Record-{0}-{1}.wav", DialogId, DateTime.Now.Subtract(DateTime.MinValue).TotalMilliseconds.ToString());
+                this._recordPath = string.Format("{0}{1}", ServiceLocator.Current.GetInstance<IApplicationInfoProvider>().TemporaryFolder, DesktopExtensions.CalculateMD5Hash(recordName));
                 this._waveFile = new WaveFileWriter(this._recordPath, this._waveSource.WaveFormat);
                 this._waveSource.StartRecording();
             }

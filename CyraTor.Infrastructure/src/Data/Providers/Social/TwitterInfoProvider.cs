@@ -93,12 +93,12 @@ namespace CyraTor.Data.Providers.Social
         var divPin = document.GetElementbyId(OAUTH_PIN);
         if (divPin != null)
         {
-          var firstOrDefault = divPin.Descendants(CODE).FirstOrDefault();
-          if (firstOrDefault != null && !string.IsNullOrWhiteSpace(firstOrDefault.InnerText))
+          var codeElement = divPin.Descendants(CODE).FirstOrDefault();
+          if (codeElement != null && !string.IsNullOrWhiteSpace(codeElement.InnerText))
           {
             // Exchanges the verifier shown on the page for the user's access token, using the same
             // context that produced the authorization URL.
-            var credentials = AuthFlow.CreateCredentialsFromVerifierCode(firstOrDefault.InnerText, _authenticationContext);
+            var credentials = AuthFlow.CreateCredentialsFromVerifierCode(codeElement.InnerText, _authenticationContext);
             // Makes the new credentials active for later library calls before the token and secret
             // are passed back.
             Auth.SetCredentials(credentials);
@@ -126,13 +126,13 @@ namespace CyraTor.Data.Providers.Social
         result = await GetAuthorizationDataAsync();
         if (result.HasResult)
         {
-          var execution = JsonConvert.DeserializeObject<Dictionary<string, string>>(result.Result);
-          var token = execution["token"];
-          var secret = execution["secret"];
+          var authData = JsonConvert.DeserializeObject<Dictionary<string, string>>(result.Result);
+          var token = authData["token"];
+          var secret = authData["secret"];
           // The token and secret come back as JSON, and they are set again with the app key so
           // later calls run as this user.
           Auth.SetUserCredentials("YOUR_TWITTER_CONSUMER_KEY", "YOUR_TWITTER_CONSUMER_SECRET", token, secret);
-          var idResult = await GetAuthorizedIdAsync(execution);
+          var idResult = await GetAuthorizedIdAsync(authData);
           if (idResult.HasResult)
             UserId = idResult.Result;
           else

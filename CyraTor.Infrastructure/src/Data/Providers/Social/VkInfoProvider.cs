@@ -137,14 +137,14 @@ namespace CyraTor.Data.Providers.Social
 
 				var token = coll[ACCESS_TOKEN.TrimStart('#')];
 				var id = coll["user_id"];
-				Double expired = Convert.ToDouble(coll["expires_in"]);
+				Double expiresIn = Convert.ToDouble(coll["expires_in"]);
 
 				DateTime exp;
 				// A zero or missing expires_in (the offline case) is stored as five minutes from
 				// now. For example, expires_in=86400 gives one day ahead, 0 gives five minutes.
-				if(expired > 0)
+				if(expiresIn > 0)
 				{
-					exp = DateTime.Now.AddSeconds(expired);
+					exp = DateTime.Now.AddSeconds(expiresIn);
 				}
 				else
 				{
