@@ -33,7 +33,14 @@ namespace CyraTor.Tests
         [Fact]
         public void OwnProfileSavesEditedNameAndStatus()
         {
-            using (var harness = ClientHarness.SignedIn(_server, "+16502531300"))
+            var ivy = _server.CreateUser("+16502531301", "Ivy", "Moss");
+            lock (_server.State.Sync)
+            {
+                _server.State.FindUser(ivy).Avatar = PBAvatar.CreateBuilder()
+                    .SetAvatarUrl(_server.State.FileBaseUrl + "none").SetThumbAvatarUrl(_server.State.FileBaseUrl + "none")
+                    .SetEncryptionKey(Google.ProtocolBuffers.ByteString.Empty).Build();
+            }
+            using (var harness = ClientHarness.SignedIn(_server, "+16502531300", ivy))
             {
                 var page = harness.Resolve<ProfilePageViewModel>();
                 page.Initialize(harness.UserId);
@@ -54,6 +61,17 @@ namespace CyraTor.Tests
                 Assert.Equal("User", user.FullName.LastName);
                 Assert.Equal("Out for lunch", user.Status);
                 Assert.False(page.IsInEditMode);
+
+                // A contact whose avatar image was never stored locally is saved too.
+                var contact = harness.Resolve<ProfilePageViewModel>();
+                contact.Initialize(ivy);
+                Assert.True(contact.Model.HasAvatar);
+                contact.EditCommand.Execute(null);
+                contact.Model.ContactFirstName = "Ivy Rose";
+                contact.SaveCommand.Execute(true);
+                var storage = harness.Resolve<IStorageProvider>();
+                ClientHarness.PumpUntil(() => storage.GetProfile(ivy).HasFriendFullName);
+                Assert.Equal("Ivy Rose", storage.GetProfile(ivy).FriendFullName.FirstName);
             }
         }
 
@@ -98,6 +116,10 @@ namespace CyraTor.Tests
                 var page = harness.Resolve<ProfilePageViewModel>();
                 page.Initialize(found.Result);
                 Assert.True(page.IsAppUser);
+                Assert.True(page.OpenDialogCommand.CanExecute(null));
+                var social = harness.Resolve<ProfilePageViewModel>();
+                social.Initialize(new Infrastructure.Models.ExternalContactModel { SourceType = ContactTypes.Vk, ExternalContactId = "42" });
+                Assert.False(social.OpenDialogCommand.CanExecute(null));
 
                 page.AddUserContactCommand.Execute(null);
                 ClientHarness.PumpUntil(() => page.IsInContactList);

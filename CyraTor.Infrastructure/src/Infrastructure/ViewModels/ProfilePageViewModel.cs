@@ -302,8 +302,8 @@ namespace CyraTor.Infrastructure.ViewModels {
             AddUserContactCommand = new DelegateCommand(OnAddUserContactExecute);
             BlockUserContactCommand = new DelegateCommand(OnBlockUserContactExecute);
             DeleteUserContactCommand = new DelegateCommand(OnDeleteUserContactExecute);
-            // The dialog command is enabled only for non-app-user profiles.
-            OpenDialogCommand = new DelegateCommand(OnOpenDialogExecute, () => !IsAppUser);
+            // The dialog command is enabled for contacts and app users, not for social contacts.
+            OpenDialogCommand = new DelegateCommand(OnOpenDialogExecute, () => CanChat);
             OpenDialogAttachmentsCommand = new DelegateCommand(OnOpenDialogAttachmentsExecute);
             OpenDialogEncryptionKeyListCommand = new DelegateCommand(OnOpenDialogEncryptionKeyListExecute);
 
@@ -583,7 +583,7 @@ namespace CyraTor.Infrastructure.ViewModels {
                     // Equal remote and local URIs mark an image that was picked locally and not
                     // yet uploaded. A fresh salted key encrypts the upload, and only the salt goes
                     // into the avatar record.
-                    if (image.RemoteUrl == image.LocalUri) {
+                    if (image != null && image.RemoteUrl == image.LocalUri) {
                         var actionCenter = ServiceLocator.Current.GetInstance<ActionCenter>();
                         var key = actionCenter.SecurityService.GenerateEncryptionKeyWithSalt();
                         var imageUri = image.LocalUri;
@@ -942,7 +942,7 @@ namespace CyraTor.Infrastructure.ViewModels {
         /// TurnEncryption.
         /// </summary>
         private void ProcessProfileUpdateEvent(ProfileUpdatedEventArgs args) {
-            if (args.Profile.Uid == Profile.Uid) {
+            if (Profile != null && args.Profile.Uid == Profile.Uid) {
                 Profile = args.Profile;
                 if (IsInContactList) {
                     var dialog = Storage.DialogRepository.GetDialog(Profile.Uid);
@@ -957,7 +957,7 @@ namespace CyraTor.Infrastructure.ViewModels {
         }
 
         private void ProcessAvatarChangedEvent(ulong profileId) {
-            if (Profile.Uid == profileId) {
+            if (Profile != null && Profile.Uid == profileId) {
                 Model.AvatarSource = AvatarResolver.GetAvatarUrl(Profile.Uid, true);
                 Model.Rebind();
             }
@@ -997,9 +997,9 @@ namespace CyraTor.Infrastructure.ViewModels {
         }
 
         private void ProcessUserListUpdatedEvent(UserListUpdatedEventArgs args) {
-            // IsProcess(ViewId) filters events by sender, and the user's own page ignores list
-            // changes.
-            if (args.IsProcess(ViewId) && !IsUserProfile) {
+            // IsProcess(ViewId) filters events by sender, and the user's own page and a social
+            // contact's page, which has no Profile, ignore list changes.
+            if (args.IsProcess(ViewId) && !IsUserProfile && Profile != null) {
                 if (args.ListId == PBUserListId.Blocked) {
                     Model.IsBlocked = args.List.Contains(Profile.Uid);
                     if (Model.IsBlocked) {
@@ -1026,7 +1026,7 @@ namespace CyraTor.Infrastructure.ViewModels {
         }
 
         private void ProcessPropertyListUpdatedEvent(PropertyListUpdatedEventArgs args) {
-            if (args.User != null && args.User.Uid == Profile.Uid) {
+            if (args.User != null && Profile != null && args.User.Uid == Profile.Uid) {
                 // The backing field is set directly, so a server push does not echo back as
                 // another update.
                 SetProperty(ref _showNotifications, args.User.EnableNotification, "ShowNotifications");
