@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using CyraTor.Data.Mapping.Resolvers;
 using CyraTor.Data.Providers;
 using CyraTor.Data.Providers.Social;
+using CyraTor.Extensions;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Events;
 using CyraTor.Infrastructure.Models;
@@ -171,6 +172,9 @@ namespace CyraTor.Tests
                     Assert.Equal(picked.Data.ToByteArray(), security.Decrypt(file, new EncryptionKey(set.EncryptionKey.ToByteArray())));
                     var thumb = _server.State.GetFile(set.ThumbAvatarUrl.Substring(_server.State.FileBaseUrl.Length));
                     Assert.Equal(picked.ThumbData.ToByteArray(), security.Decrypt(thumb, new EncryptionKey(set.EncryptionKey.ToByteArray())));
+
+                    // An avatar record without file addresses has no files.
+                    Assert.False(PBAvatar.CreateBuilder().SetAvatarUrl("").SetThumbAvatarUrl("").SetEncryptionKey(Google.ProtocolBuffers.ByteString.Empty).Build().IsExistsAsync().Result);
                 }
                 File.Delete(photo);
             });
@@ -259,6 +263,9 @@ namespace CyraTor.Tests
                 Assert.Equal(2, page.Devices.Count);
                 var current = page.Devices.Single(d => d.IsCurrent);
                 var other = page.Devices.Single(d => !d.IsCurrent);
+                Assert.Equal("United States", other.Country);
+                var stored = harness.Resolve<IStorageProvider>().DeviceRepository.GetDevice(other.DeviceId.ToString());
+                Assert.Equal("", AutoMapper.Mapper.Map<DeviceModel>(stored.ToBuilder().SetCountry("").Build()).Country);
 
                 page.DeleteDeviceCommand.Execute(other);
                 ClientHarness.PumpUntil(() => page.Devices.Count == 1);

@@ -17,12 +17,12 @@ namespace CyraTor.Extensions
         public static async Task<bool> IsFileExistsAsync(this string url)
         {
             bool result = true;
-            WebRequest req = WebRequest.Create(url);
-            // Timeout is in milliseconds, so a server gets 1.2 seconds to answer the HEAD request.
-            req.Timeout = 1200;
-            req.Method = "HEAD";
             try
             {
+                WebRequest req = WebRequest.Create(url);
+                // Timeout is in milliseconds, so a server gets 1.2 seconds to answer the HEAD request.
+                req.Timeout = 1200;
+                req.Method = "HEAD";
                 using (await req.GetResponseAsync())
                 {
                 }

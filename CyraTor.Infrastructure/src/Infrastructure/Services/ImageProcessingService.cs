@@ -31,7 +31,7 @@ namespace CyraTor.Infrastructure.Services
             {
                 // A local file is re-encoded in its own format so that both branches go on with
                 // bytes.
-                Bitmap image = new Bitmap(uri);
+                using (Bitmap image = new Bitmap(uri))
                 using (MemoryStream ms = new MemoryStream())
                 {
                     image.Save(ms, image.RawFormat);
@@ -69,6 +69,7 @@ namespace CyraTor.Infrastructure.Services
                 {
                     g.DrawImage(image, destRect, cropRect, GraphicsUnit.Pixel);
                 }
+                image.Dispose();
             }
             // ConvertImageWithThumbData disposes destImage.
             return ConvertImageWithThumbData(destImage);

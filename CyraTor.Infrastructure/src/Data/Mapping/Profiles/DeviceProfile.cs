@@ -32,10 +32,16 @@ namespace CyraTor.Data.Mapping.Profiles
 
         private String ResolveCountry(PBDevice src)
         {
-            // RegionInfo throws ArgumentException when src.Country is not a recognised region name
-            // or culture, so one bad country code fails the mapping of the whole device.
-            RegionInfo region = new RegionInfo(src.Country);
-            return region.DisplayName;
+            // RegionInfo throws ArgumentException when src.Country is empty or not a recognised
+            // region name or culture; such a code is shown as it is.
+            try
+            {
+                return new RegionInfo(src.Country).DisplayName;
+            }
+            catch (ArgumentException)
+            {
+                return src.Country;
+            }
         }
 
         private DeviceTypes ResolveType(PBDevice src)
