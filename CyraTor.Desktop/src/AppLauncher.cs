@@ -145,6 +145,11 @@ namespace CyraTor
                     {
                         Application.Current.Shutdown();
                     }
+                    else
+                    {
+                        client.Storage.ClearData(true);
+                        Launch(container, logger, client, endPoint);
+                    }
                 }
                 else
                 {

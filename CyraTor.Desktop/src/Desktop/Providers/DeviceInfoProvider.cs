@@ -184,9 +184,9 @@ namespace CyraTor.Desktop.Providers
             if (dialog.ShowDialog() == true)
             {
                 Uri uri = new Uri(dialog.FileName);
-                // The result uses forward slashes with escaped characters, for example
-                // "C:/My%20Files/a.png"; it stays empty on cancel.
-                path = uri.AbsolutePath;
+                // The result is the local path with its characters unescaped, for example
+                // "C:\My Files\a.png"; it stays empty on cancel.
+                path = uri.LocalPath;
             }
 
             return path;
