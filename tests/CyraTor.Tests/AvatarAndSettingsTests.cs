@@ -19,6 +19,7 @@ using CyraTor.Infrastructure.ViewModels;
 using CyraTor.Protocol.Application;
 using CyraTor.Protocol.Security;
 using CyraTor.Server;
+using Google.ProtocolBuffers;
 using Prism.Events;
 using Unity;
 using Xunit;
@@ -174,7 +175,7 @@ namespace CyraTor.Tests
                     Assert.Equal(picked.ThumbData.ToByteArray(), security.Decrypt(thumb, new EncryptionKey(set.EncryptionKey.ToByteArray())));
 
                     // An avatar record without file addresses has no files.
-                    Assert.False(PBAvatar.CreateBuilder().SetAvatarUrl("").SetThumbAvatarUrl("").SetEncryptionKey(Google.ProtocolBuffers.ByteString.Empty).Build().IsExistsAsync().Result);
+                    Assert.False(PBAvatar.CreateBuilder().SetAvatarUrl("").SetThumbAvatarUrl("").SetEncryptionKey(ByteString.Empty).Build().IsExistsAsync().Result);
                 }
                 File.Delete(photo);
             });

@@ -3,9 +3,11 @@ using System.Linq;
 using CyraTor.Data.Providers;
 using CyraTor.Infrastructure;
 using CyraTor.Infrastructure.Events;
+using CyraTor.Infrastructure.Models;
 using CyraTor.Infrastructure.ViewModels;
 using CyraTor.Protocol.Application;
 using CyraTor.Server;
+using Google.ProtocolBuffers;
 using Prism.Events;
 using Xunit;
 
@@ -38,7 +40,7 @@ namespace CyraTor.Tests
             {
                 _server.State.FindUser(ivy).Avatar = PBAvatar.CreateBuilder()
                     .SetAvatarUrl(_server.State.FileBaseUrl + "none").SetThumbAvatarUrl(_server.State.FileBaseUrl + "none")
-                    .SetEncryptionKey(Google.ProtocolBuffers.ByteString.Empty).Build();
+                    .SetEncryptionKey(ByteString.Empty).Build();
             }
             using (var harness = ClientHarness.SignedIn(_server, "+16502531300", ivy))
             {
@@ -118,7 +120,7 @@ namespace CyraTor.Tests
                 Assert.True(page.IsAppUser);
                 Assert.True(page.OpenDialogCommand.CanExecute(null));
                 var social = harness.Resolve<ProfilePageViewModel>();
-                social.Initialize(new Infrastructure.Models.ExternalContactModel { SourceType = ContactTypes.Vk, ExternalContactId = "42" });
+                social.Initialize(new ExternalContactModel { SourceType = ContactTypes.Vk, ExternalContactId = "42" });
                 Assert.False(social.OpenDialogCommand.CanExecute(null));
 
                 page.AddUserContactCommand.Execute(null);

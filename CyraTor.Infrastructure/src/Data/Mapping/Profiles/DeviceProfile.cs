@@ -36,7 +36,8 @@ namespace CyraTor.Data.Mapping.Profiles
             // region name or culture; such a code is shown as it is.
             try
             {
-                return new RegionInfo(src.Country).DisplayName;
+                RegionInfo region = new RegionInfo(src.Country);
+                return region.DisplayName;
             }
             catch (ArgumentException)
             {
